@@ -5,8 +5,6 @@ using netDxf.Blocks;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Application = ETABSv1.Application;
-using ETABSv1;
 using ETABS2016;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;

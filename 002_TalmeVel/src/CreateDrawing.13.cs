@@ -6,7 +6,6 @@ using netDxf.Entities;
 using netDxf.Header;
 using netDxf.Tables;
 using netDxf.Units;
-using Mathematics.PolygonOperation;
 
 namespace TalmeVel
 {

@@ -3,7 +3,6 @@ using netDxf.Entities;
 using netDxf.Header;
 using System;
 using System.Collections.Generic;
-using static TalmeVel.GlobalElements;
 
 namespace TalmeVel
 {

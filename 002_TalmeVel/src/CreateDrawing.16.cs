@@ -3,7 +3,6 @@ using netDxf;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TalmeVel.Forms;
 namespace TalmeVel
 {
     partial class CreateDrawing

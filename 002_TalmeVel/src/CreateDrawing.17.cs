@@ -6,7 +6,6 @@ using netDxf.Blocks;
 using netDxf.Entities;
 using netDxf.Header;
 using System.Windows.Forms;
-using static TalmeVel.DefaultUser;
 
 namespace TalmeVel
 {

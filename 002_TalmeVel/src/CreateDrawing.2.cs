@@ -7,8 +7,6 @@ using netDxf.Entities;
 using netDxf.Header;
 using netDxf.Tables;
 using netDxf.Blocks;
-using ETABSv1;
-using SAP2000v1;
 using System.Web.Script.Serialization;
 
 namespace TalmeVel

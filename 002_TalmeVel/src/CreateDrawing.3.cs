@@ -13,7 +13,6 @@ using netDxf.Collections;
 
 using ETABSv17;
 using ETABS2016;
-using SAP2000v20;
 
 // Additional Libary
 using Newtonsoft.Json;

@@ -10,7 +10,6 @@ using netDxf.Tables;
 using netDxf.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using ZenlelixCoord = TalmeVel.ZenlelixCoord;
 using Linetype = netDxf.Tables.Linetype;
 namespace TalmeVel
 {
@@ -57,7 +56,7 @@ namespace TalmeVel
                         barslabel.Add(keySD.cornerbarsize[i]);
                         num_bars.Add(1);
                     }
-                    Vector2 p1 = keySD.cornerbarpos[i];
+                    Vector2 corner = keySD.cornerbarpos[i];
                     Vector2 edge;
                     // The last corner wraps to the first, so the sides form a closed loop in list
                     // order.
@@ -75,7 +74,7 @@ namespace TalmeVel
                     // bars draws nothing.
                     for (int j = 1; j < (keySD.edgebarnumber[i] + 1); j++)
                     {
-                        Vector2 cor = p1 + edge * j / (keySD.edgebarnumber[i] + 1) + posdetalle;                      
+                        Vector2 cor = corner + edge * j / (keySD.edgebarnumber[i] + 1) + posdetalle;                      
                         doc.AddEntity(getDrawingComponent.CreateFillCircle(data, cor, keySD.edgebardiam[i], "Rebar"));
                     }
                 }
@@ -98,7 +97,7 @@ namespace TalmeVel
                         barslabel.Add(keySD.cornerbarsize[i]);
                         num_bars.Add(1);
                     }
-                    Vector2 p1 = keySD.cornerbarpos[i];
+                    Vector2 corner = keySD.cornerbarpos[i];
                     Vector2 edge;
                     if (i < keySD.cornerbarpos.Count - 1)
                     {
@@ -110,7 +109,7 @@ namespace TalmeVel
                     }
                     for (int j = 1; j < (keySD.edgebarnumber[i] + 1); j++)
                     {
-                        Vector2 cor = p1 + edge * j / (keySD.edgebarnumber[i] + 1) + posdetalle;                      
+                        Vector2 cor = corner + edge * j / (keySD.edgebarnumber[i] + 1) + posdetalle;                      
                         doc.AddEntity(getDrawingComponent.CreateFillCircle(data, cor, keySD.edgebardiam[i], "Rebar"));
                     }
                 }

@@ -11,12 +11,10 @@ using netDxf.Header;
 using netDxf.IO;
 using netDxf.Tables;
 #if ERP
-using ETABSv1;
 #else
 using ETABS2016;
 #endif
 #if SAP
-using SAP2000v1;
 #endif
 namespace TalmeVel
 {

@@ -14,18 +14,6 @@ namespace TalmeVel
         public GetDrawingComponent getDrawingComponent;
         public int index1, index2, index3, index4;
         public Vector2 pos_wall;
-        public UserParameters parameters;
-        public netDxf.DxfDocument source;
-        private System.Windows.Forms.SaveFileDialog savedirectory;
-        public netDxf.DxfDocument source2;
-        public List<int> barrastorsion;
-        public List<Vector2> p1torsion ;
-        public List<Vector2> p2torsion;
-        public List<Column_Elevation> column_elevation;
-        private Vector2 move_Columna;
-        private DxfDocument doc;
-        public double minX, minY, maxX, maxY, ganchoStribos;
-        private List<Portico> Porticos;
         /// <summary>
         /// Builds the whole drawing in one pass: each story's plan, column sections and beam
         /// details go side by side, then column elevations, then frame elevations, and finally the

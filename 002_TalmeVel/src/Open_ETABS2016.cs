@@ -2596,7 +2596,7 @@ namespace TalmeVel
 
         private void mouseover(object sender, EventArgs e)
         {
-            tip.Show("Options", panel1, new Point(30, -15));
+            tip.Show("Options", panel1, new System.Drawing.Point(30, -15));
         }
 
         private void mouseleave(object sender, EventArgs e)
