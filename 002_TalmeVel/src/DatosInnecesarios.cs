@@ -38,10 +38,10 @@ namespace TalmeVel
     /// </summary>
     public class Wallinfo
     {
-        public ETABSv17.eSlabType EtabsSlabPropType;
+        public ETABSv17.eSlabPropType EtabsSlabPropType;
         public ETABSv17.eWallPropType EtabsWallPropType;
         public ETABSv17.eShellType EtabsShellType;
-        public ETABS2016.eSlabType EtabsSlabPropTypeETABS2016;
+        public ETABS2016.eSlabPropType EtabsSlabPropTypeETABS2016;
         public ETABS2016.eWallPropType EtabsWallPropTypeETABS2016;
         public ETABS2016.eShellType EtabsShellTypeETABS2016;
         public string MatProp;
