@@ -1,7 +1,9 @@
 // Replacement for the DXF library netDxf (see Vectors.cs): a drawing that collects entities and
-// the layers and styles they use, and saves them as an ASCII DXF (AutoCAD 2000 format).
+// blocks, saves them as an ASCII DXF and loads the entities of one.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using netDxf.Collections;
 using netDxf.Entities;
 using netDxf.IO;
 using netDxf.Tables;
@@ -11,37 +13,59 @@ namespace netDxf
     public class DxfDocument
     {
         internal readonly List<EntityObject> entities = new List<EntityObject>();
-        /// <summary>
-        /// Layers by name; the first object added under a name is the one written.
-        /// </summary>
-        internal readonly Dictionary<string, Layer> layers = new Dictionary<string, Layer>();
-        internal readonly Dictionary<string, TextStyle> textStyles = new Dictionary<string, TextStyle>();
+        internal readonly Layer layer0 = new Layer("0");
 
-        public DxfDocument()
-        {
-            layers["0"] = new Layer("0");
-            textStyles["Standard"] = TextStyle.Default;
-        }
+        public BlockRecords Blocks { get; } = new BlockRecords();
 
         /// <summary>
-        /// An entity without a layer goes on layer "0"; its layer and text style join the tables.
+        /// An entity without a layer goes on layer "0"; an insert brings its block. The layers,
+        /// linetypes and styles the entities use join the tables when the document is saved.
         /// </summary>
         public void AddEntity(EntityObject entity)
         {
             if (entity.Layer == null)
             {
-                entity.Layer = layers["0"];
+                entity.Layer = layer0;
             }
-            if (!layers.ContainsKey(entity.Layer.Name))
+            Insert insert = entity as Insert;
+            if (insert != null)
             {
-                layers[entity.Layer.Name] = entity.Layer;
-            }
-            MText mtext = entity as MText;
-            if (mtext != null && mtext.Style != null && !textStyles.ContainsKey(mtext.Style.Name))
-            {
-                textStyles[mtext.Style.Name] = mtext.Style;
+                Blocks.Add(insert.Block);
             }
             entities.Add(entity);
+        }
+
+        public void AddEntity(IEnumerable<EntityObject> entities)
+        {
+            foreach (EntityObject entity in entities)
+            {
+                AddEntity(entity);
+            }
+        }
+
+        public IEnumerable<Line> Lines => entities.OfType<Line>();
+        public IEnumerable<Circle> Circles => entities.OfType<Circle>();
+        public IEnumerable<LwPolyline> LwPolylines => entities.OfType<LwPolyline>();
+        public IEnumerable<MLine> MLines => entities.OfType<MLine>();
+        public IEnumerable<XLine> XLines => entities.OfType<XLine>();
+        public IEnumerable<Hatch> Hatches => entities.OfType<Hatch>();
+        public IEnumerable<Text> Texts => entities.OfType<Text>();
+        public IEnumerable<MText> MTexts => entities.OfType<MText>();
+        public IEnumerable<Dimension> Dimensions => entities.OfType<Dimension>();
+        public IEnumerable<Viewport> Viewports => entities.OfType<Viewport>();
+        public IEnumerable<Spline> Splines => entities.OfType<Spline>();
+        public IEnumerable<Wipeout> Wipeouts => entities.OfType<Wipeout>();
+
+        /// <summary>
+        /// Reads the model-space lines, circles, polylines, texts and aligned dimensions of an
+        /// ASCII DXF, with the layers, linetypes and styles they use; other kinds are skipped.
+        /// </summary>
+        public static DxfDocument Load(string file)
+        {
+            using (StreamReader stream = new StreamReader(file, DxfWriter.Encoding))
+            {
+                return new DxfReader(stream).Read();
+            }
         }
 
         public bool Save(string file)
