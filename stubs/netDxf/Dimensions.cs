@@ -10,7 +10,10 @@ using netDxf.Units;
 namespace netDxf.Entities
 {
     /// <summary>
-    /// The values are the DIMSTYLE group codes they override.
+    /// The values are the DIMSTYLE group codes they are written under. The callers pass one value
+    /// for both, a text height from their settings: Dimscale scales the arrows, gaps and extension
+    /// lines, and DimensionTextHeight is the height the text is drawn at; it is saved as the DIMTXT
+    /// that, multiplied by DIMSCALE, gives that height.
     /// </summary>
     public enum DimensionStyleOverrideType
     {
@@ -54,16 +57,13 @@ namespace netDxf.Entities
         internal DimensionStyle Effective()
         {
             DimensionStyle style = (DimensionStyle)Style.Clone();
-            foreach (DimensionStyleOverride o in StyleOverrides)
+            foreach (DimensionStyleOverride o in StyleOverrides.Where(o => o.Type == DimensionStyleOverrideType.Dimscale))
             {
-                if (o.Type == DimensionStyleOverrideType.Dimscale)
-                {
-                    style.DimScale = o.Value;
-                }
-                else
-                {
-                    style.TextHeight = o.Value;
-                }
+                style.DimScale = o.Value;
+            }
+            foreach (DimensionStyleOverride o in StyleOverrides.Where(o => o.Type == DimensionStyleOverrideType.DimensionTextHeight))
+            {
+                style.TextHeight = o.Value / style.DimScale;
             }
             return style;
         }
@@ -124,10 +124,11 @@ namespace netDxf.Entities
                 w.Pair(1001, "ACAD");
                 w.Pair(1000, "DSTYLE");
                 w.Pair(1002, "{");
-                foreach (DimensionStyleOverride o in StyleOverrides)
+                DimensionStyle style = Effective();
+                foreach (DimensionStyleOverrideType type in StyleOverrides.Select(o => o.Type).Distinct())
                 {
-                    w.Pair(1070, (int)o.Type);
-                    w.Pair(1040, o.Value);
+                    w.Pair(1070, (int)type);
+                    w.Pair(1040, type == DimensionStyleOverrideType.Dimscale ? style.DimScale : style.TextHeight);
                 }
                 w.Pair(1002, "}");
             }
