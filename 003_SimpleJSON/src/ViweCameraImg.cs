@@ -475,6 +475,8 @@ public class DatosPorticos2D
 
     public List<DrawBeamPortico> drawBeamPorticoX = new List<DrawBeamPortico>();
     public List<DrawBeamPortico> drawBeamPorticoY = new List<DrawBeamPortico>();
+
+    public List<Points3D> points3D = new List<Points3D>();
 }
 
 /// <summary>

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Beam top bars on the face of pointRebarW, between the corner bars of create_Width_Top:
+/// NumberR3Bars on the face, its two corner bars included.
+/// </summary>
+public class CreateWidthTop : MonoBehaviour {
+
+    public CreateCornerTop create_Width_Top;
+    public GameObject Arrow;
+    public Transform rebar;
+    public float length;
+    public float REdiam;
+    public int NumberR3Bars;
+    public Vector2[] pointRebarW;
+
+    void Start()
+    {
+        Rebar.Spread(rebar, transform, pointRebarW, i => create_Width_Top.BarPoint(i, 0), i => create_Width_Top.BarPoint(i, 0), NumberR3Bars, REdiam);
+    }
+}
