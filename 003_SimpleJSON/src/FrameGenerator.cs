@@ -399,7 +399,7 @@ public class FrameGenerator : MonoBehaviour {
         // becomes a beam, with idx -1.
         if (idx != -1)
         {
-            Rebar_Corner_Columna(data, idx);
+            Rebar_Corner_Columna(data, idx, a);
             // Tags must already exist in the project's tag list, and "Colunm" is matched as
             // spelled.
             create_Concrete.gameObject.tag = "Colunm";
@@ -464,7 +464,7 @@ public class FrameGenerator : MonoBehaviour {
         }
     }
 
-    void Rebar_Corner_Columna(Data data, int i)
+    void Rebar_Corner_Columna(Data data, int i, int a)
     {
         // Create
         create_Concrete.Contenedores_Colimna = new Transform[4];
@@ -523,9 +523,9 @@ public class FrameGenerator : MonoBehaviour {
         };
 
         // Offset Debug
-        create_Tie_Rebar.L1 = data.frame_Data.lenghtoffsetJ[i];
-        // L1 takes offset J and L2 offset I, both read at index i.
-        create_Tie_Rebar.L2 = data.frame_Data.lenghtoffsetI[i];
+        create_Tie_Rebar.L1 = data.frame_Data.lenghtoffsetJ[a];
+        // L1 takes offset J and L2 offset I, both of this frame, index a.
+        create_Tie_Rebar.L2 = data.frame_Data.lenghtoffsetI[a];
         create_Width_Rebar.createCornerRebar = create_Corner_Rebar;
 
         create_Width_Rebar.Arrow = pointsArrow.gameObject;
