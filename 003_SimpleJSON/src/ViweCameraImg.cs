@@ -80,13 +80,6 @@ public class ViweCameraImg : MonoBehaviour
     /// </summary>
     public void CameraPointsViwe()
     {
-        // The path is relative to the process working directory. The exporter starts without
-        // waiting, before Data_element.dt is written.
-        if(File.Exists("3DEDXF.exe"))
-        {
-            ProcessStartInfo startInfo = new ProcessStartInfo() { UseShellExecute = true, FileName = "3DEDXF.exe", WorkingDirectory = string.Empty };
-            Process.Start(startInfo);
-        }
        
      
         data.vectorViwe.Clear();
@@ -403,6 +396,13 @@ public class ViweCameraImg : MonoBehaviour
 
         // The path is relative to the working directory, and the file is overwritten on every run.
         File.WriteAllText("Data_element.dt", json);
+        // The path is relative to the process working directory. The exporter reads
+        // Data_element.dt as it starts, so it starts once the file is written.
+        if(File.Exists("3DEDXF.exe"))
+        {
+            ProcessStartInfo startInfo = new ProcessStartInfo() { UseShellExecute = true, FileName = "3DEDXF.exe", WorkingDirectory = string.Empty };
+            Process.Start(startInfo);
+        }
     }
 
 }
