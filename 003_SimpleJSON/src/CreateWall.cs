@@ -4,9 +4,10 @@ using UnityEngine;
 /// <summary>
 /// Builds a wall from its outline (post: world points in order round one face) and half its
 /// thickness (grosor, negative): the outline moved grosor along the face's normal is one face and
-/// moved the other way the other one, and the mesh closes the solid between them. points3D holds
-/// the eight corners over the first four outline points (the last point stands in for missing
-/// ones), y and z swapped as in CreateConcrete.
+/// moved the other way the other one, and the mesh closes the solid between them. The normal is
+/// taken over the whole outline, so points in line along an edge do not spoil it. points3D holds
+/// the eight corners over the first four outline points where the outline turns (points in line
+/// are skipped; the last corner stands in for missing ones), y and z swapped as in CreateConcrete.
 /// </summary>
 public class CreateWall : MonoBehaviour {
 
@@ -25,7 +26,18 @@ public class CreateWall : MonoBehaviour {
     void Start()
     {
         int n = post.Count;
-        Vector3 normal = Vector3.Cross(post[1] - post[0], post[2] - post[0]).normalized;
+        Vector3 normal = Vector3.zero;
+        List<int> corners = new List<int>();
+        for (int i = 0; i < n; i++)
+        {
+            Vector3 a = post[i], b = post[(i + 1) % n];
+            normal += new Vector3((a.y - b.y) * (a.z + b.z), (a.z - b.z) * (a.x + b.x), (a.x - b.x) * (a.y + b.y));
+            if (Vector3.Cross(a - post[(i + n - 1) % n], b - a).magnitude > 1e-4f)
+            {
+                corners.Add(i);
+            }
+        }
+        normal = normal.normalized;
         List<Vector3> vertices = new List<Vector3>();
         foreach (Vector3 p in post)
         {
@@ -55,8 +67,9 @@ public class CreateWall : MonoBehaviour {
         Vector3[] c = new Vector3[8];
         for (int k = 0; k < 4; k++)
         {
-            c[k] = vertices[k < n ? k : n - 1];
-            c[k + 4] = vertices[n + (k < n ? k : n - 1)];
+            int i = corners[k < corners.Count ? k : corners.Count - 1];
+            c[k] = vertices[i];
+            c[k + 4] = vertices[n + i];
         }
         points3D = new Points3D();
         points3D.layer = Layer();

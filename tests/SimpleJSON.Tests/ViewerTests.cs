@@ -91,7 +91,8 @@ public class ViewerTests : IDisposable
         // Walls, then slabs, then frames: columns on layer 1, beams on 0.
         Assert.Equal(new[] { 2, 3, 1, 1, 1, 1, 0, 0 }, data["points3D"].Select(p => (int)p["layer"]));
         Func<JToken, Vector3> point = p => new Vector3((float)p["x"], (float)p["y"], (float)p["z"]);
-        // The wall, 0.2 thick round x = 6, and the slab, 0.15 thick round z = 6, in the model's axes.
+        // The wall, 0.2 thick round x = 6, and the slab, 0.15 thick round z = 6, in the model's axes;
+        // the slab's outline has a point in line on its first edge, which is no corner.
         Near(new Vector3(6.1f, 5, 3), point(data["points3D"][0]["p2"]));
         Near(new Vector3(5.9f, 5, 3), point(data["points3D"][0]["p6"]));
         Near(new Vector3(6, 5, 6.075f), point(data["points3D"][1]["p2"]));
