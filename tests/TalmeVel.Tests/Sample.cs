@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalmeVel;
+
+/// <summary>
+/// The host stand-in's sample model (stubs/ETABS/sample) read through a start form the way a user
+/// does it, and the user's answers to the dialogs the program opens.
+/// </summary>
+public static class Sample
+{
+    static string folder;
+
+    /// <summary>
+    /// Makes a fresh folder holding a copy of the sample in sample/ and an empty Unity/, and makes
+    /// it the working directory, as the program's own folder is; the previous copy is deleted.
+    /// Returns the copied model's path.
+    /// </summary>
+    public static string Copy()
+    {
+        if (folder != null)
+            Directory.Delete(folder, true);
+        folder = Path.Combine(Path.GetTempPath(), "talmevel-" + Guid.NewGuid());
+        Directory.CreateDirectory(Path.Combine(folder, "Unity"));
+        Directory.CreateDirectory(Path.Combine(folder, "sample"));
+        foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample")))
+            File.Copy(file, Path.Combine(folder, "sample", Path.GetFileName(file)));
+        Environment.CurrentDirectory = folder;
+        return Path.Combine(folder, "sample", "SAMPLE.EDB");
+    }
+
+    /// <summary>
+    /// The Data that the v17 start form (or the 2016 one) reads from a fresh copy of the sample:
+    /// new instance, program dialog cancelled, the model opened, the design run, the shear-wall
+    /// prompt answered OK, the model left open. The working directory is left in the copy's
+    /// folder, which then holds sample/SAMPLE.EDXF and Unity/Model.EDXF.
+    /// </summary>
+    public static Data Read(bool v2016 = false)
+    {
+        string model = Copy();
+        Form form = v2016 ? (Form)new Open_ETABS2016() : new Open_ETABS();
+        Answering(() => Click(form, "pictureBox1"), v2016
+            ? new[] { "Cancel", model, "Yes", "OK", "No" }
+            : new[] { "Cancel", model, "Yes", "OK", "OK", "No" });
+        return (Data)form.GetType().GetField("data").GetValue(form);
+    }
+
+    /// <summary>
+    /// Shows the form and clicks the named control on it once it shows, as the user does; the
+    /// form is closed after the click's work if it is still open.
+    /// </summary>
+    public static void Click(Form form, string control)
+    {
+        Control target = (Control)form.GetType().GetField(control, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        form.Shown += (s, e) => form.BeginInvoke((Action)(() =>
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
+            if (form.Visible)
+                form.Close();
+        }));
+        form.ShowDialog();
+    }
+
+    /// <summary>
+    /// Runs act on this thread and answers, in turn, each message box or file dialog it opens, as a
+    /// user would: an answer that is a button's text clicks that button, any other is typed as the
+    /// file name and opened. Returns what each dialog showed: a message box's text, a file dialog's
+    /// title. A dialog beyond the answers fails the act.
+    /// </summary>
+    public static List<string> Answering(Action act, params string[] answers)
+    {
+        List<string> shown = new List<string>();
+        Queue<string> queue = new Queue<string>(answers);
+        HashSet<Form> answered = new HashSet<Form>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault();
+            if (dialog == null || dialog.GetType().Namespace != "System.Windows.Forms" || !answered.Add(dialog))
+                return;
+            FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            shown.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
+            List<Control> controls = All(dialog).ToList();
+            string answer = queue.Count > 0 ? queue.Dequeue() : null;
+            if (answer == null)
+                shown.Add("(unanswered)");
+            Button button = controls.OfType<Button>().FirstOrDefault(b => b.Text == (answer ?? "Cancel"))
+                ?? controls.OfType<Button>().FirstOrDefault(b => answer == null && (b.Text == "No" || b.Text == "OK"));
+            if (button == null)
+            {
+                controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
+                button = controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+            }
+            button.PerformClick();
+        };
+        timer.Start();
+        try { act(); }
+        finally { timer.Dispose(); }
+        Xunit.Assert.DoesNotContain("(unanswered)", shown);
+        Xunit.Assert.Empty(queue);
+        return shown;
+    }
+
+    static IEnumerable<Control> All(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control grandchild in All(child))
+                yield return grandchild;
+        }
+    }
+}
