@@ -23,8 +23,8 @@ namespace TalmeVel
         {
 
             getDrawingComponent = new GetDrawingComponent();
-            getDrawingComponent.parameters = parameters;
             parameters = parametros;
+            getDrawingComponent.parameters = parameters;
             // The hook length is taken as the hypotenuse of a 45° triangle, and this is one leg
             // (hook / √2). For example, a hook of 0.10 gives about 0.0707.
             ganchoStribos =Math.Sqrt(parameters.tie_hook * parameters.tie_hook/2);
