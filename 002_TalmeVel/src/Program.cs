@@ -9,7 +9,7 @@ namespace TalmeVel
     /// <summary>
     /// Start: the start form reads the model (Open_ETABS, or Open_ETABS2016 with the argument
     /// 2016); when it closes holding data, the sections window is shown and then the drawing is
-    /// made with the parameters of parametros.json.
+    /// made with the parameters of parametros.json, whose bar lists take the model's bar sizes.
     /// </summary>
     static class Program
     {
@@ -35,6 +35,9 @@ namespace TalmeVel
             UserParameters parameters = new UserParameters();
             if (File.Exists("parametros.json"))
                 parameters = JsonConvert.DeserializeObject<UserParameters>(File.ReadAllText("parametros.json"));
+            parameters.barraname.AddRange(data.rebardata.MyName);
+            parameters.barraarea.AddRange(data.rebardata.Areas);
+            parameters.barradiam.AddRange(data.rebardata.Diameters);
             new Seccions_Specifications { data = data, parameters = parameters }.ShowDialog();
             new CreateDrawing().Data(parameters, data);
         }
