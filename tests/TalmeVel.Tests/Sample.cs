@@ -49,15 +49,19 @@ public static class Sample
     }
 
     /// <summary>
-    /// Shows the form and clicks the named control on it once it shows, as the user does; the
-    /// form is closed after the click's work if it is still open.
+    /// Shows the form and clicks the named controls on it in turn once it shows, as the user
+    /// does; the form is closed after the clicks' work if it is still open.
     /// </summary>
-    public static void Click(Form form, string control)
+    public static void Click(Form form, params string[] controls)
     {
-        Control target = (Control)form.GetType().GetField(control, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         form.Shown += (s, e) => form.BeginInvoke((Action)(() =>
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
+            foreach (string control in controls)
+            {
+                object target = form.GetType().GetField(control, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+                if (form.Visible)
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
+            }
             if (form.Visible)
                 form.Close();
         }));
@@ -65,10 +69,11 @@ public static class Sample
     }
 
     /// <summary>
-    /// Runs act on this thread and answers, in turn, each message box or file dialog it opens, as a
-    /// user would: an answer that is a button's text clicks that button, any other is typed as the
-    /// file name and opened. Returns what each dialog showed: a message box's text, a file dialog's
-    /// title. A dialog beyond the answers fails the act.
+    /// Runs act on this thread and answers, in turn, each message box or file dialog it opens, and
+    /// each of the program's own windows whose button the next answer names, as a user would: an
+    /// answer that is a button's text clicks that button, any other is typed as the file name and
+    /// opened. Returns what each showed: a message box's text, another window's title. A dialog
+    /// beyond the answers, or an answer left over, fails.
     /// </summary>
     public static List<string> Answering(Action act, params string[] answers)
     {
@@ -78,12 +83,18 @@ public static class Sample
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
+            // A dialog shown again (the program reuses its file dialogs) is answered again.
+            answered.RemoveWhere(f => !f.Visible);
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault();
-            if (dialog == null || dialog.GetType().Namespace != "System.Windows.Forms" || !answered.Add(dialog))
+            if (dialog == null || !dialog.Visible || answered.Contains(dialog))
                 return;
+            List<Control> controls = All(dialog).ToList();
+            // The program's own forms are answered only by the text of one of their buttons.
+            if (dialog.GetType().Namespace != "System.Windows.Forms" && !(queue.Count > 0 && controls.OfType<Button>().Any(b => b.Text == queue.Peek())))
+                return;
+            answered.Add(dialog);
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             shown.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-            List<Control> controls = All(dialog).ToList();
             string answer = queue.Count > 0 ? queue.Dequeue() : null;
             if (answer == null)
                 shown.Add("(unanswered)");

@@ -1,13 +1,23 @@
 using System.IO;
 using System.Linq;
+using System.Web.Script.Serialization;
+using System.Windows.Forms;
 using TalmeVel;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The start forms' jobs, run on the host stand-in's sample as Program.Main starts them.</summary>
+/// <summary>
+/// The start forms' jobs on the host stand-in's sample (a two-story 2×1-bay frame: rectangular,
+/// circular and section-designer columns, beams B1-B7 per story, wall W1 of pier P1 under story
+/// 1 along x = 10, slab F1 in the NoDraw group), each answered as the user does.
+/// </summary>
 public class StartFormTests
 {
+    static Form StartForm(bool v2016) => v2016 ? (Form)new Open_ETABS2016() : new Open_ETABS();
+
+    static Data DataOf(Form form) => (Data)form.GetType().GetField("data").GetValue(form);
+
     [Fact]
     public void NewInstanceReadsTheSampleAndWritesBothModelFiles()
     {
@@ -16,9 +26,85 @@ public class StartFormTests
         var shown = Sample.Answering(() => Sample.Click(form, "pictureBox1"), "Cancel", model, "Yes", "OK", "OK", "No");
 
         Assert.Equal(new[] { "Open", "Open", "Would you like to star the design?" }, shown.Take(3));
+        Assert.StartsWith("Please start the shear wall desing", shown[3]);
         Assert.Equal(new[] { "All data read correctly.", "Do you want to close the model?" }, shown.Skip(4));
         Data data = form.data;
         Assert.Equal(new[] { "Story2", "Story1", "Base" }, data.planosdata.storys);
+        Assert.Equal(26, data.frame_Data.NumberNames);
+        Assert.Equal(new[] { "C40x60", "SDC1", "C50", "V30x50" }, data.frame_Section.MyNames);
+        Assert.Equal(new[] { "C40x60", "C50" }, data.column_Rebar.Name);
+        Assert.Equal(14, data.Beam_Rebar.FrameName.Count);
+        Assert.Equal(new[] { "C1", "C2", "C3", "C4", "C5", "C6" }, data.planosdata.columnsconcreteelements[1].label);
+        Assert.Equal(new[] { "B1-B2", "B3-B4", "B5", "B6", "B7" }, data.planosdata.beamsconcreteelements[0].names);
+        Assert.Equal(new[] { "SDC1" }, data.sectionDesigner.nameSDcolumn);
+        Assert.Equal(new[] { "SDP1" }, data.sectionDesigner.nameSDpier);
+        Assert.Equal(new[] { "P1" }, data.planosdata.pier_Results[1].Pier_name);
+        Assert.Equal(new[] { "P1" }, data.planosdata.wallselements[1].pier);
+        Assert.Equal(new JavaScriptSerializer().Serialize(data), File.ReadAllText("sample/SAMPLE.EDXF"));
         Assert.Equal(File.ReadAllText("sample/SAMPLE.EDXF"), File.ReadAllText("Unity/Model.EDXF"));
+    }
+
+    [Fact]
+    public void AColumnWithoutTieSizeIsNamedAndNothingIsSaved()
+    {
+        string model = Sample.Copy();
+        string text = File.ReadAllText(model);
+        int tie = text.IndexOf("\"TieSize\": \"#3\"");
+        File.WriteAllText(model, text.Remove(tie, 15).Insert(tie, "\"TieSize\": \"\""));
+        Open_ETABS form = new Open_ETABS();
+        var shown = Sample.Answering(() => Sample.Click(form, "pictureBox1"), "Cancel", model, "No", "OK", "OK", "No");
+
+        Assert.StartsWith("The reinforcement on the next columns are imposible to read:", shown[4]);
+        Assert.Contains("C40x60", shown[4]);
+        Assert.Equal("Do you want to close the model?", shown[5]);
+        Assert.False(File.Exists("sample/SAMPLE.EDXF"));
+        Assert.False(File.Exists("Unity/Model.EDXF"));
+    }
+
+    [Theory, InlineData(false), InlineData(true)]
+    public void AttachingEndsInTheNoRunningInstanceMessage(bool v2016)
+    {
+        Form form = StartForm(v2016);
+        var shown = Sample.Answering(() => Sample.Click(form, "pictureBox2"), "OK");
+
+        Assert.Equal(new[] { "No running instance of the program found or failed to attach. Try opening a new instance of the program." }, shown);
+        Assert.Null(DataOf(form));
+    }
+
+    [Theory, InlineData(false), InlineData(true)]
+    public void OpeningASavedModelReadsBackWhatWasWritten(bool v2016)
+    {
+        Sample.Read();
+        string saved = File.ReadAllText("sample/SAMPLE.EDXF");
+        Form form = StartForm(v2016);
+        var shown = Sample.Answering(() => Sample.Click(form, "pictureBox3", "pictureBox3", "pictureBox3"),
+            "Cancel", "Yes", Path.GetFullPath("sample/SAMPLE.$et"), "OK",
+            "Cancel", "No",
+            Path.GetFullPath("sample/SAMPLE.EDXF"));
+
+        Assert.Equal(new[] { "Open", "Do you want to open a file?", "Open", "The file selected isn't support by the program.", "Open", "Do you want to open a file?", "Open" }, shown);
+        Assert.Equal(saved, new JavaScriptSerializer().Serialize(DataOf(form)));
+        Assert.Equal(saved, File.ReadAllText("Unity/Model.EDXF"));
+        Assert.False(form.Visible);
+    }
+
+    [Fact]
+    public void The2016FormReadsTheSameModelAndEachStorysBounds()
+    {
+        Data v17 = Sample.Read();
+        Data data = Sample.Read(true);
+
+        Assert.Equal(new double[] { 0, 0, 0 }, data.planosdata.minX);
+        Assert.Equal(new double[] { 10, 10, 10 }, data.planosdata.maxX);
+        Assert.Equal(new double[] { 0, 0, 0 }, data.planosdata.minY);
+        Assert.Equal(new double[] { 6, 6, 6 }, data.planosdata.maxY);
+        Assert.Equal(new double[] { 6, 3, 0 }, data.planosdata.minZ);
+        Assert.Equal(new double[] { 6, 3, 0 }, data.planosdata.maxZ);
+        JavaScriptSerializer json = new JavaScriptSerializer();
+        Assert.Equal(json.Serialize(v17.planosdata.beamsconcreteelements), json.Serialize(data.planosdata.beamsconcreteelements));
+        Assert.Equal(json.Serialize(v17.planosdata.wallselements), json.Serialize(data.planosdata.wallselements));
+        Assert.Equal(v17.frame_Data.typerebar, data.frame_Data.typerebar);
+        Assert.Equal(json.Serialize(v17.Beam_Rebar), json.Serialize(data.Beam_Rebar));
+        Assert.Equal(json.Serialize(data), File.ReadAllText("Unity/Model.EDXF"));
     }
 }
