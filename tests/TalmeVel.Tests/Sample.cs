@@ -29,6 +29,8 @@ public static class Sample
         foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample")))
             File.Copy(file, Path.Combine(folder, "sample", Path.GetFileName(file)));
         Environment.CurrentDirectory = folder;
+        // Mono's file dialogs open in the folder they showed last, which may be a deleted copy.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
         return Path.Combine(folder, "sample", "SAMPLE.EDB");
     }
 
@@ -105,7 +107,9 @@ public static class Sample
                 controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
                 button = controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
             }
-            button.PerformClick();
+            // Clicked from the message loop, not from within this tick, so that ticks go on
+            // while the click's own dialogs are open.
+            dialog.BeginInvoke((Action)button.PerformClick);
         };
         timer.Start();
         try { act(); }
