@@ -37,6 +37,8 @@ public class StartFormTests
         Assert.Equal(new[] { "C1", "C2", "C3", "C4", "C5", "C6" }, data.planosdata.columnsconcreteelements[1].label);
         Assert.Equal(new[] { "B1-B2", "B3-B4", "B5", "B6", "B7" }, data.planosdata.beamsconcreteelements[0].names);
         Assert.Equal(new[] { "SDC1" }, data.sectionDesigner.nameSDcolumn);
+        // The L-shaped SDC1 runs counter-clockwise: its first corner bar lies inside the section.
+        Assert.Equal(-0.250475, data.sectionDesigner.SDcolumn[0].polys[0].cornerbarpos[0].X, 6);
         Assert.Equal(new[] { "SDP1" }, data.sectionDesigner.nameSDpier);
         Assert.Equal(new[] { "P1" }, data.planosdata.pier_Results[1].Pier_name);
         Assert.Equal(new[] { "P1" }, data.planosdata.wallselements[1].pier);
@@ -106,5 +108,42 @@ public class StartFormTests
         Assert.Equal(v17.frame_Data.typerebar, data.frame_Data.typerebar);
         Assert.Equal(json.Serialize(v17.Beam_Rebar), json.Serialize(data.Beam_Rebar));
         Assert.Equal(json.Serialize(data), File.ReadAllText("Unity/Model.EDXF"));
+    }
+
+    [Fact]
+    public void BeamsAreJoinedIntoSpansPerStoryWithTheirSupportsAndWalls()
+    {
+        // B1 and B2 of story 2 in a Curves group, B7 of story 2 in the NoDraw group.
+        string model = Sample.Copy();
+        File.WriteAllText(model, File.ReadAllText(model).Replace("{\"Name\": \"NoDraw\", \"Areas\": [\"F1\"]}",
+            "{\"Name\": \"NoDraw\", \"Frames\": [\"26\"], \"Areas\": [\"F1\"]}, {\"Name\": \"Curves1\", \"Frames\": [\"20\", \"21\"]}"));
+        Open_ETABS form = new Open_ETABS();
+        Sample.Answering(() => Sample.Click(form, "pictureBox1"), "Cancel", model, "Yes", "OK", "OK", "No");
+        Planosdata plans = form.data.planosdata;
+
+        Assert.Equal(new[] { "beam1", "B3-B4", "B5", "B6" }, plans.beamsconcreteelements[0].names);
+        Assert.Equal(new[] { "B1-B2", "B3-B4", "B5", "B6", "B7" }, plans.beamsconcreteelements[1].names);
+        Assert.Empty(plans.beamsconcreteelements[2].names);
+        beamelevation curve = plans.beamsconcreteelements[0].beam[0];
+        Assert.Equal(new[] { "beam1", "beam1" }, curve.label);
+        Assert.Equal(new double[] { 0, 5, 10 }, curve.P);
+        // B1-B2 on story 1, along grid 1: stations at A, B, C; columns C1, C2 (turned 90°) and C3
+        // above and below; the depth of the beam starting at each station; wall W1 under its end.
+        beamelevation span = plans.beamsconcreteelements[1].beam[0];
+        Assert.Equal(new[] { "13", "14" }, span.unique);
+        Assert.Equal(new double[] { 0, 5, 10 }, span.P);
+        Assert.Equal(new[] { "A", "B", "C" }, span.ejex);
+        Assert.Equal(new[] { "1", "1", "1" }, span.ejey);
+        Assert.Equal(new[] { 0.6, 0.4, 0.6 }, span.C1);
+        Assert.Equal(new[] { 0.6, 0.4, 0.6 }, span.C2);
+        Assert.Equal(new[] { 0.5, 0.5, 0 }, span.V);
+        Assert.Equal(new[] { 0, 0, 0.25 }, span.murof2);
+        Assert.Equal(new[] { "", "", "P1" }, span.pierf2);
+        // B7 stands on W1 along its whole length; its continuous bottom steel is its own least
+        // required area, more than the section's minimum.
+        beamelevation onWall = plans.beamsconcreteelements[1].beam[4];
+        Assert.Equal(new[] { -1, -1 }, onWall.muro2);
+        Assert.Equal(new[] { "P1", "" }, onWall.pier2);
+        Assert.Equal(new[] { 0.000525 }, onWall.acerocorridobot);
     }
 }
