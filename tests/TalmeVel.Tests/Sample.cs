@@ -36,8 +36,8 @@ public static class Sample
 
     /// <summary>
     /// The Data that the v17 start form (or the 2016 one) reads from a fresh copy of the sample:
-    /// new instance, program dialog cancelled, the model opened, the design run, the shear-wall
-    /// prompt answered OK, the model left open. The working directory is left in the copy's
+    /// new instance, program dialog cancelled, the model opened, the design run, the v17 form's
+    /// shear-wall prompt answered OK, the model left open. The working directory is left in the copy's
     /// folder, which then holds sample/SAMPLE.EDXF and Unity/Model.EDXF.
     /// </summary>
     public static Data Read(bool v2016 = false)
