@@ -29,13 +29,15 @@ public static class Sample
         foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample")))
             File.Copy(file, Path.Combine(folder, "sample", Path.GetFileName(file)));
         Environment.CurrentDirectory = folder;
+        // Mono's file dialogs open in the folder they showed last, which may be a deleted copy.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
         return Path.Combine(folder, "sample", "SAMPLE.EDB");
     }
 
     /// <summary>
     /// The Data that the v17 start form (or the 2016 one) reads from a fresh copy of the sample:
-    /// new instance, program dialog cancelled, the model opened, the design run, the shear-wall
-    /// prompt answered OK, the model left open. The working directory is left in the copy's
+    /// new instance, program dialog cancelled, the model opened, the design run, the v17 form's
+    /// shear-wall prompt answered OK, the model left open. The working directory is left in the copy's
     /// folder, which then holds sample/SAMPLE.EDXF and Unity/Model.EDXF.
     /// </summary>
     public static Data Read(bool v2016 = false)
@@ -49,15 +51,19 @@ public static class Sample
     }
 
     /// <summary>
-    /// Shows the form and clicks the named control on it once it shows, as the user does; the
-    /// form is closed after the click's work if it is still open.
+    /// Shows the form and clicks the named controls on it in turn once it shows, as the user
+    /// does; the form is closed after the clicks' work if it is still open.
     /// </summary>
-    public static void Click(Form form, string control)
+    public static void Click(Form form, params string[] controls)
     {
-        Control target = (Control)form.GetType().GetField(control, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         form.Shown += (s, e) => form.BeginInvoke((Action)(() =>
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
+            foreach (string control in controls)
+            {
+                object target = form.GetType().GetField(control, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+                if (form.Visible)
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { EventArgs.Empty });
+            }
             if (form.Visible)
                 form.Close();
         }));
@@ -65,10 +71,11 @@ public static class Sample
     }
 
     /// <summary>
-    /// Runs act on this thread and answers, in turn, each message box or file dialog it opens, as a
-    /// user would: an answer that is a button's text clicks that button, any other is typed as the
-    /// file name and opened. Returns what each dialog showed: a message box's text, a file dialog's
-    /// title. A dialog beyond the answers fails the act.
+    /// Runs act on this thread and answers, in turn, each message box or file dialog it opens, and
+    /// each of the program's own windows whose button the next answer names, as a user would: an
+    /// answer that is a button's text clicks that button, any other is typed as the file name and
+    /// opened. Returns what each showed: a message box's text, another window's title. A dialog
+    /// beyond the answers, or an answer left over, fails.
     /// </summary>
     public static List<string> Answering(Action act, params string[] answers)
     {
@@ -78,12 +85,18 @@ public static class Sample
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
+            // A dialog shown again (the program reuses its file dialogs) is answered again.
+            answered.RemoveWhere(f => !f.Visible);
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault();
-            if (dialog == null || dialog.GetType().Namespace != "System.Windows.Forms" || !answered.Add(dialog))
+            if (dialog == null || !dialog.Visible || answered.Contains(dialog))
                 return;
+            List<Control> controls = All(dialog).ToList();
+            // The program's own forms are answered only by the text of one of their buttons.
+            if (dialog.GetType().Namespace != "System.Windows.Forms" && !(queue.Count > 0 && controls.OfType<Button>().Any(b => b.Text == queue.Peek())))
+                return;
+            answered.Add(dialog);
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             shown.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-            List<Control> controls = All(dialog).ToList();
             string answer = queue.Count > 0 ? queue.Dequeue() : null;
             if (answer == null)
                 shown.Add("(unanswered)");
@@ -94,7 +107,9 @@ public static class Sample
                 controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
                 button = controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
             }
-            button.PerformClick();
+            // Clicked from the message loop, not from within this tick, so that ticks go on
+            // while the click's own dialogs are open.
+            dialog.BeginInvoke((Action)button.PerformClick);
         };
         timer.Start();
         try { act(); }
