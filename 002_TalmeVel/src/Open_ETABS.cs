@@ -895,6 +895,26 @@ namespace TalmeVel
                 }
                 string[] unique = null;
                 List<string> printedlabels = new List<string>();
+                // The story's bounds, from its points.
+                ret = mySapModel.PointObj.GetNameListOnStory(story, ref vacio.NumberNames, ref unique);
+                data.planosdata.minX.Add(900000000);
+                data.planosdata.minY.Add(900000000);
+                data.planosdata.minZ.Add(900000000);
+                data.planosdata.maxX.Add(-900000000);
+                data.planosdata.maxY.Add(-900000000);
+                data.planosdata.maxZ.Add(-900000000);
+                int last = data.planosdata.minX.Count - 1;
+                foreach (string point in unique)
+                {
+                    double x = 0, y = 0, z = 0;
+                    ret = mySapModel.PointObj.GetCoordCartesian(point, ref x, ref y, ref z, "Global");
+                    data.planosdata.minX[last] = Math.Min(data.planosdata.minX[last], x);
+                    data.planosdata.minY[last] = Math.Min(data.planosdata.minY[last], y);
+                    data.planosdata.minZ[last] = Math.Min(data.planosdata.minZ[last], z);
+                    data.planosdata.maxX[last] = Math.Max(data.planosdata.maxX[last], x);
+                    data.planosdata.maxY[last] = Math.Max(data.planosdata.maxY[last], y);
+                    data.planosdata.maxZ[last] = Math.Max(data.planosdata.maxZ[last], z);
+                }
                 ret = mySapModel.FrameObj.GetNameListOnStory(story, ref vacio.NumberNames, ref unique);
                 // vacio.NumberNames bounds this loop, so nothing inside may write to it; the group
                 // queries in the span code use g instead.
@@ -2223,7 +2243,7 @@ namespace TalmeVel
                 }
                 data.planosdata.wallselements.Add(walls);
             }
-            // With unreadable columns nothing is saved and the form stays open.
+            // With unreadable columns nothing is saved, the read is dropped and the form stays open.
             if (columnasprobladas.Count != 0)
             {
                 string aaa = "The reinforcement on the next columns are imposible to read:" + Environment.NewLine;
@@ -2233,6 +2253,7 @@ namespace TalmeVel
                 }
                 aaa += "Please add a new property with the reinforcement of those columns and replace them.";
                 MessageBox.Show(aaa, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                data = null;
             }
             else
             {

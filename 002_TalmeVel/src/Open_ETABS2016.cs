@@ -1855,6 +1855,7 @@ namespace TalmeVel
                 }
                 a += "Please add a new property with the reinforcement of those columns and replace them.";
                 MessageBox.Show(a, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                data = null;
             }
             else
             {

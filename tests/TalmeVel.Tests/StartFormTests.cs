@@ -30,6 +30,12 @@ public class StartFormTests
         Assert.Equal(new[] { "All data read correctly.", "Do you want to close the model?" }, shown.Skip(4));
         Data data = form.data;
         Assert.Equal(new[] { "Story2", "Story1", "Base" }, data.planosdata.storys);
+        Assert.Equal(new double[] { 0, 0, 0 }, data.planosdata.minX);
+        Assert.Equal(new double[] { 10, 10, 10 }, data.planosdata.maxX);
+        Assert.Equal(new double[] { 0, 0, 0 }, data.planosdata.minY);
+        Assert.Equal(new double[] { 6, 6, 6 }, data.planosdata.maxY);
+        Assert.Equal(new double[] { 6, 3, 0 }, data.planosdata.minZ);
+        Assert.Equal(new double[] { 6, 3, 0 }, data.planosdata.maxZ);
         Assert.Equal(26, data.frame_Data.NumberNames);
         Assert.Equal(new[] { "C40x60", "SDC1", "C50", "V30x50" }, data.frame_Section.MyNames);
         Assert.Equal(new[] { "C40x60", "C50" }, data.column_Rebar.Name);
@@ -47,7 +53,7 @@ public class StartFormTests
     }
 
     [Fact]
-    public void AColumnWithoutTieSizeIsNamedAndNothingIsSaved()
+    public void AColumnWithoutTieSizeIsNamedAndNothingIsSavedOrKept()
     {
         string model = Sample.Copy();
         string text = File.ReadAllText(model);
@@ -61,6 +67,7 @@ public class StartFormTests
         Assert.Equal("Do you want to close the model?", shown[5]);
         Assert.False(File.Exists("sample/SAMPLE.EDXF"));
         Assert.False(File.Exists("Unity/Model.EDXF"));
+        Assert.Null(form.data);
     }
 
     [Theory, InlineData(false), InlineData(true)]
