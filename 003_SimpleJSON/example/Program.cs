@@ -1,6 +1,8 @@
 // Example host for 003_SimpleJSON: it plays the Unity engine's part for the viewer scripts. It
 // builds in code what the viewer's scene holds (the scene itself is not part of the project), then
 // runs frames in the working folder until Data_element.dt is written, and prints what it built.
+// Then it hands on the user's actions read from standard input: Escape, click NAME (a frame's
+// unique name) or a button's method of FrameGenerator, printing after each what the user would see.
 using System;
 using System.IO;
 using System.Linq;
@@ -131,5 +133,58 @@ static class Program
         Console.WriteLine("Wrote Data_element.dt: " + data.points3D.Count + " points3D, grip groups on " + data.gripsX.Count(g => g.gripGrupo.Count > 0)
             + " X axes and " + data.gripsY.Count(g => g.gripGrupo.Count > 0) + " Y axes.");
         Console.WriteLine(File.Exists("3DEDXF.exe") ? "Started 3DEDXF.exe." : "No 3DEDXF.exe in this folder.");
+
+        // Then the window opens and the user's actions come, one a line, until Ok quits or the
+        // input ends.
+        while (!frame.Ventana.activeSelf)
+        {
+            Engine.Frame(0.02f);
+        }
+        string line;
+        while (!Engine.quit && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Split(' ');
+            GameObject target = frame.objs.FirstOrDefault(o => words.Length == 2 && o.GetComponent<CreateConcrete>().UniqueName == words[1]);
+            if (line == "Escape")
+            {
+                Engine.Press(KeyCode.Escape);
+            }
+            else if (words[0] == "click" && target != null)
+            {
+                Engine.pointerOver = target;
+                Engine.Press(KeyCode.Mouse0);
+            }
+            else if (Buttons.Contains(line))
+            {
+                typeof(FrameGenerator).GetMethod(line).Invoke(frame, null);
+            }
+            else
+            {
+                Console.WriteLine("Unknown action: " + line);
+                continue;
+            }
+            Engine.Frame(0.02f);
+            Engine.Frame(0.02f);
+            Engine.pointerOver = null;
+            Console.WriteLine(Seen(frame, scene.orbit));
+        }
+    }
+
+    static readonly string[] Buttons = { "ButtonCenter", "ButtonDeselection", "ActivateConcrete", "DesactivarConcrete", "Colum_Obj_Act", "Colum_Obj_Des",
+        "Viga_Obj_Act", "Viga_Obj_Des", "Losa_Obj_Act", "Losa_Obj_Des", "Ok", "Cancel" };
+
+    /// <summary>
+    /// What the user would see: the selected frames, the frames whose rebar shows, the hidden
+    /// groups, the window and the orbit camera.
+    /// </summary>
+    static string Seen(FrameGenerator frame, orbit_camera orbit)
+    {
+        var groups = new[] { new { name = "columns", objs = frame.Colum_Obj }, new { name = "beams", objs = frame.Vigas_Obj }, new { name = "slabs", objs = frame.Losa_Obj } };
+        return "Selected: " + string.Join(" ", frame.selectObjectos.Select(o => o.GetComponent<CreateConcrete>().UniqueName))
+            + "; rebar shown: " + string.Join(" ", frame.objs.Select(o => o.GetComponent<CreateConcrete>())
+                .Where(c => c.Contenedores_Colimna.Concat(c.Contenedores_Viga).Any(t => t.gameObject.activeSelf)).Select(c => c.UniqueName))
+            + "; hidden: " + string.Join(" ", groups.Where(g => g.objs.Count > 0 && g.objs.All(o => !o.activeSelf)).Select(g => g.name))
+            + "; window " + (frame.Ventana.activeSelf ? "open" : "closed")
+            + "; camera target " + orbit.LookAt.position + ", distance " + orbit.distance + (Engine.quit ? "; quit." : ".");
     }
 }
