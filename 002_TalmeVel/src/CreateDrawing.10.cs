@@ -107,14 +107,14 @@ namespace TalmeVel
                                     if (Math.Max(areaadic[0], areaadic[areaadic.Count - 1]) == areaadic[0]) { adic[adic.Count - 1] = adic[0]; }
                                     adic[0] = "";
                                 }
-                                else { if (despiece == 0) { doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - dimensionOffset - beam.V[i - 1]), p[i] + new Vector2(-Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1]) / 2, -dimensionOffset - beam.V[i - 1]), -parameters.offset_dimensions, "<>", parameters.beam_text_2_height)); } }
+                                else { if (despiece == 0) { doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - dimensionOffset - beam.V[i - 1]), p[i] + new Vector2(-Math.Max(Math.Max(beam.C1[i], beam.wf[i]), beam.C2[i]) / 2, -dimensionOffset - beam.V[i - 1]), -parameters.offset_dimensions, "<>", parameters.beam_text_2_height)); } }
                             }
                             else
                             {
                                 // The start falls in the clearance zone of the far support, so it
                                 // is pulled back to the clearance boundary.
                                 if (padc[padc.Count - 1] > p[pos].X - Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2 - parameters.beam_min_rebar_distace_from_column) { padc[padc.Count - 1] = p[pos].X - Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2 - parameters.beam_min_rebar_distace_from_column; }
-                                if (despiece == 0) { doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - dimensionOffset - beam.V[i]), p[pos] + new Vector2(-Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1]) / 2, -dimensionOffset - beam.V[i]), -parameters.offset_dimensions, "<>", parameters.beam_text_2_height)); }
+                                if (despiece == 0) { doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - dimensionOffset - beam.V[i]), p[pos] + new Vector2(-Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2, -dimensionOffset - beam.V[i]), -parameters.offset_dimensions, "<>", parameters.beam_text_2_height)); }
                             }
                         }
 
