@@ -52,7 +52,7 @@ namespace TalmeVel
                 if (orientacion)
                     perchaInner.Add(getDrawingComponent.LineMedida(new Vector2(ini_pos[4].X, p1.Y - N), ini_pos[4], parameters.dimension_offset, parameters.section_text_height));
                 else
-                    doc.AddEntity(getDrawingComponent.LineMedida(new Vector2(p1.X - N, ini_pos[4].Y), ini_pos[4], -parameters.dimension_offset, parameters.section_text_height));
+                    perchaInner.Add(getDrawingComponent.LineMedida(new Vector2(p1.X - N, ini_pos[4].Y), ini_pos[4], -parameters.dimension_offset, parameters.section_text_height));
 
                 // Label point above the middle of the tie. Both lists get one entry together here,
                 // so they pair up by index.
