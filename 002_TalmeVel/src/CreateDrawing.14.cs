@@ -167,6 +167,7 @@ namespace TalmeVel
                                     CreateTie(p3, p4, p5, p6, N, tie_size, true);
                                     positionDespiece += new Vector2(PointsT[3].X - PointsT[0].X + parameters.Space_Between_Ties_Pices, 0);
                                 }
+                                estribosH2++;
                                 PointsT.Clear();
                                 // Each wide tie uses indices b+2..b+7, and the next one starts at
                                 // index b+10.
@@ -277,14 +278,17 @@ namespace TalmeVel
                                 PointsT.Add(P_H[b + 7]);
                                 PointsT.Add(P_H[b + 3]);
                                 CreateTie(PointsT[0], PointsT[3], PointsT[2], PointsT[1], N, tie_size, false);
+                                if (estribosH2 == 0)
+                                {
+                                    despieceobj.Add(4);
+                                    Vector2 p3 = new Vector2(positionDespiece.X, PointsT[0].Y);
+                                    Vector2 p4 = new Vector2(positionDespiece.X + PointsT[3].X - PointsT[0].X, PointsT[3].Y);
+                                    Vector2 p5 = new Vector2(positionDespiece.X + PointsT[2].X - PointsT[1].X, PointsT[2].Y);
+                                    Vector2 p6 = new Vector2(positionDespiece.X, PointsT[1].Y);
+                                    CreateTie(p3, p4, p5, p6, N, tie_size, true);
+                                    positionDespiece += new Vector2(PointsT[3].X - PointsT[0].X + parameters.Space_Between_Ties_Pices, 0);
+                                }
                                 estribosH2++;
-                                despieceobj.Add(4);
-                                Vector2 p3 = new Vector2(positionDespiece.X, PointsT[0].Y);
-                                Vector2 p4 = new Vector2(positionDespiece.X + PointsT[3].X - PointsT[0].X, PointsT[3].Y);
-                                Vector2 p5 = new Vector2(positionDespiece.X + PointsT[2].X - PointsT[1].X, PointsT[2].Y);
-                                Vector2 p6 = new Vector2(positionDespiece.X, PointsT[1].Y);
-                                CreateTie(p3, p4, p5, p6, N, tie_size, true);
-                                positionDespiece += new Vector2(PointsT[3].X - PointsT[0].X + parameters.Space_Between_Ties_Pices, 0);
                                 PointsT.Clear();
                                 //CreateTie2r h
                                 b = b + 8;
