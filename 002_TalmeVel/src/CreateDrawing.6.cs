@@ -131,7 +131,7 @@ namespace TalmeVel
                     if (i == 0) barrastorsion.Add(by);
                     else if (beam.V[i - 1] != beam.V[i] || barrastorsion.Last() != by)
                     {
-                        if(p1torsion.Count>0)p2torsion.Add(new Vector2(p[i].X, p[i].Y + cover - beam.V[i - 1]));
+                        if(p1torsion.Count>p2torsion.Count)p2torsion.Add(new Vector2(p[i].X, p[i].Y + cover - beam.V[i - 1]));
                         
                         if (beam.V[i] > parameters.beam_maximun_height_without)
                         {
@@ -249,7 +249,7 @@ namespace TalmeVel
             }
             // Closes the last open torsion run at the right end, inside the cover; beam.V needs at
             // least two entries.
-            if (p1torsion.Count>0)
+            if (p1torsion.Count>p2torsion.Count)
             {
                 p2torsion.Add(new Vector2(p[p.Count - 1].X + Col_width.Last() / 2 - cover, p[p.Count - 1].Y + cover - beam.V[beam.V.Count - 2]));
             }
