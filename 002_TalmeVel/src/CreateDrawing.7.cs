@@ -271,7 +271,7 @@ namespace TalmeVel
                                     adic[0] = "";
                                 }
                                 else if (despiece == 0)
-                                    texto.Add(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ptc] + new Vector2(-(Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1])) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
+                                    texto.Add(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ptc] + new Vector2(-(Math.Max(Math.Max(beam.C1[ptc], beam.wf[ptc]), beam.C2[ptc])) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
 
                             }
                             else
@@ -285,7 +285,7 @@ namespace TalmeVel
 
 
                                 if (despiece == 0)
-                                    texto.Add(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ptc2] + new Vector2(-(Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1])) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
+                                    texto.Add(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ptc2] + new Vector2(-(Math.Max(Math.Max(beam.C1[ptc2], beam.wf[ptc2]), beam.C2[ptc2])) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
 
                             }
 
@@ -484,6 +484,7 @@ namespace TalmeVel
                 }
             }
             despieceOffset += offSetDespiece;
+            entities.AddRange(texto);
             return entities;
         }
 
