@@ -26,7 +26,7 @@ namespace TalmeVel
             beamelevation beam, double cover, double offSetDespiece, List<double> padc, double despiece,
             string barrascorridasbot, List<string> adic, List<double> areaadic)
         {
-            // Receives every bar and label entity, and is the return value.
+            // Receives every bar, label and dimension entity, and is the return value.
             List<EntityObject> list = new List<EntityObject>();
             // Collects the dimension lines built below.
             List<EntityObject> list2 = new List<EntityObject>();
@@ -200,8 +200,8 @@ namespace TalmeVel
                                     list2.Add(getDrawingComponent.LineMedidatext(
                                         new Vector2(padc[padc.Count - 1],
                                             p[p.Count - 1].Y - num3 - beam.V[i - 1]), p[i] + new Vector2(
-                                            0.0 - Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]),
-                                                beam.C2[p.Count - 1]) / 2.0, 0.0 - num3 - beam.V[i - 1]),
+                                            0.0 - Math.Max(Math.Max(beam.C1[i], beam.wf[i]),
+                                                beam.C2[i]) / 2.0, 0.0 - num3 - beam.V[i - 1]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
@@ -222,8 +222,8 @@ namespace TalmeVel
                                         new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - num3 - beam.V[i]),
                                         p[num4] + new Vector2(
                                             0.0 - Math.Max(
-                                                Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]),
-                                                beam.C2[p.Count - 1]) / 2.0, 0.0 - num3 - beam.V[i]),
+                                                Math.Max(beam.C1[num4], beam.wf[num4]),
+                                                beam.C2[num4]) / 2.0, 0.0 - num3 - beam.V[i]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
@@ -584,6 +584,7 @@ namespace TalmeVel
 
             // Advances the shared schedule offset so the next bar group is laid out further down.
             despieceOffset += offSetDespiece;
+            list.AddRange(list2);
             return list;
         }
     }
