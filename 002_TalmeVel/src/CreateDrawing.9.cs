@@ -312,7 +312,7 @@ namespace TalmeVel
                                 {
                                     if (despiece == 0)
                                     {
-                                        this.doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[i] + new Vector2(-Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1]) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
+                                        this.doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[i] + new Vector2(-Math.Max(Math.Max(beam.C1[i], beam.wf[i]), beam.C2[i]) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                     }
                                 }
                             }
@@ -326,7 +326,7 @@ namespace TalmeVel
 
                                 if (despiece == 0)
                                 {
-                                    this.doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ij] + new Vector2(-Math.Max(Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1]) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
+                                    this.doc.AddEntity(getDrawingComponent.LineMedidatext(new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - OffetBeamCol), p[ij] + new Vector2(-Math.Max(Math.Max(beam.C1[ij], beam.wf[ij]), beam.C2[ij]) / 2, -OffetBeamCol), parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
                         }
