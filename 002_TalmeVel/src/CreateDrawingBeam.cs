@@ -242,6 +242,7 @@ namespace TalmeVel
                         // running total.
                         int concretoIndex = volumetria_completa.id_concrete.IndexOf(data.frame_Data.PropName[id]);
                         volumetria_completa.concrete[concretoIndex].lenght = volumetria_completa.concrete[concretoIndex].lenght + Math.Round(beam.P[j] - beam.P[i] - data.frame_Data.lenghtoffsetI[id] - data.frame_Data.lenghtoffsetJ[id],3);
+                        volumetria_completa.concrete[concretoIndex].vol = volumetria_completa.concrete[concretoIndex].height * volumetria_completa.concrete[concretoIndex].width * volumetria_completa.concrete[concretoIndex].lenght;
                         volumetria_completa.concrete[concretoIndex].peso = volumetria_completa.concrete[concretoIndex].vol * parameters.pesoacero;
                         volumetria_vigacompleta.id_concrete.Add(beam.unique[i]);
                         // The per-beam list gets one entry per span. It is copied from the project
@@ -317,7 +318,7 @@ namespace TalmeVel
                             // is deeper than beam_maximun_height_without.
                             if (beam.V[i - 1] != beam.V[i] || barrastorsion.Last() != maxtorsion)
                             {
-                                if (p1torsion.Count > 0) p2torsion.Add(new Vector2(p[i].X, p[i].Y - OffetBeamCol + cover - beam.V[i - 1]));
+                                if (p1torsion.Count > p2torsion.Count) p2torsion.Add(new Vector2(p[i].X, p[i].Y - OffetBeamCol + cover - beam.V[i - 1]));
                                 if (beam.V[i] > parameters.beam_maximun_height_without)
                                 {
                                     p1torsion.Add(new Vector2(p[i].X, p[i].Y - OffetBeamCol - cover));
@@ -428,11 +429,11 @@ namespace TalmeVel
                                 int ind1 = volumetria_completa.id_ties.IndexOf(s);
                                 volumetria_completa.ties[ind1].quantity = volumetria_completa.ties[ind1].quantity + cantidadestribos;
                                 ind1 = volumetria_vigacompleta.id_ties.IndexOf(s);
-                                volumetria_vigacompleta.ties[ind1].quantity = cantidadestribos;
+                                volumetria_vigacompleta.ties[ind1].quantity = volumetria_vigacompleta.ties[ind1].quantity + cantidadestribos;
                             }
                         }
                     }
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[j] + new Vector2(-beam.C2[j] / 2, -OffetBeamCol - (beam.V[0] + ((beam.C2[j]) != 0 ? OffetBeamCol : 0))),
+                    doc.AddEntity(getDrawingComponent.CreateLine(p[j] + new Vector2(-beam.C2[j] / 2, -OffetBeamCol - (beam.V[i] + ((beam.C2[j]) != 0 ? OffetBeamCol : 0))),
                         p[j] + new Vector2(-beam.C2[j] / 2, -OffetBeamCol - (beam.V[i])), getDrawingComponent.layers[17]));
                     // Matching first-tie dimension at the far support, also forced when j is the
                     // last point.
@@ -451,6 +452,7 @@ namespace TalmeVel
                 // while loop are never span starts; j is always the far end of the span just
                 // drawn.
                 i = j - 1;
+            }
                 if (beam.ejex[p.Count - 1] != "" || beam.ejey[p.Count - 1] != "") doc.AddEntity(getDrawingComponent.CreateGrid(new Vector2(p[p.Count - 1].X, p[p.Count - 1].Y + parameters.beam_grid_offset_beam), parameters.beam_grid_length_beam, 0, beam.ejex[p.Count - 1], beam.ejey[p.Count - 1], parameters.beam_text_1_height));
                 if (beam.muro1[p.Count - 1] == -1)
                 {
@@ -506,9 +508,8 @@ namespace TalmeVel
                 {
                     doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]) / 2, -OffetBeamCol), p[p.Count - 1] + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]) / 2, -OffetBeamCol), getDrawingComponent.layers[17]));
                 }
-            }
             //DESPIECE DE ARMADO DE TORSIÓN
-            if (p1torsion.Count > 0)
+            if (p1torsion.Count > p2torsion.Count)
             {
                 // Closes the last torsion run at the far end, inset by cover from the last bottom
                 // column face.
