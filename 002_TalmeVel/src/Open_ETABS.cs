@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
@@ -1703,6 +1704,7 @@ namespace TalmeVel
                                                                         printedlabels.Add(name);
                                                                         lines1.unique.Add(data.frame_Data.MyName[indexthing]);
                                                                         lines1.label.Add(name);
+                                                                        indexofrebarbeam = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexthing]);
                                                                         if (indexofrebarbeam == -1)
                                                                         {
                                                                             lines1.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexofsection]);
@@ -1857,6 +1859,7 @@ namespace TalmeVel
                                                                         printedlabels.Add(name);
                                                                         lines1.unique.Add(data.frame_Data.MyName[indexthing]);
                                                                         lines1.label.Add(name);
+                                                                        indexofrebarbeam = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexthing]);
                                                                         if (indexofrebarbeam == -1)
                                                                         {
                                                                             lines1.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexofsection]);
@@ -2035,6 +2038,7 @@ namespace TalmeVel
                                                                         printedlabels.Add(name);
                                                                         lines1.unique.Add(data.frame_Data.MyName[indexthing]);
                                                                         lines1.label.Add(name);
+                                                                        indexofrebarbeam = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexthing]);
                                                                         if (indexofrebarbeam == -1)
                                                                         {
                                                                             lines1.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexofsection]);
@@ -2433,7 +2437,7 @@ namespace TalmeVel
                     {
                         double angle = 0;
                         if (linea.Contains("ANGLE "))
-                            angle = double.Parse(buscar(linea, "ANGLE ", " "));
+                            angle = double.Parse(buscar(linea, "ANGLE ", " "), CultureInfo.InvariantCulture);
                         if (polyss != null)
                             section.polys.Add(polyss);
                         if (rectrebarr != null)
@@ -2512,30 +2516,30 @@ namespace TalmeVel
                                 string num = buscar(linea, 60, " D ", " ");
                                 // Sizes and centre coordinates are converted to metres, while ROT
                                 // stays in degrees.
-                                rectrebarr.height = Cambiar_unidades(double.Parse(num), 1);
+                                rectrebarr.height = Cambiar_unidades(double.Parse(num, CultureInfo.InvariantCulture), 1);
                                 num = buscar(linea, "B ", " ");
-                                rectrebarr.widht = Cambiar_unidades(double.Parse(num), 1);
+                                rectrebarr.widht = Cambiar_unidades(double.Parse(num, CultureInfo.InvariantCulture), 1);
                                 string posx = buscar(linea, " XC ", " ");
                                 string posy = buscar(linea, " YC ", " ");
-                                rectrebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                rectrebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                                 if (linea.Contains("ROT "))
                                 {
                                     num = buscar(linea, "ROT ");
-                                    rectrebarr.rotacion = double.Parse(num);
+                                    rectrebarr.rotacion = double.Parse(num, CultureInfo.InvariantCulture);
                                 }
                             }
                             if (linea.Contains("SHAPETYPE \"CIRCULAR REBAR\""))
                             {
                                 circrebarr = new SDCircularRebar();
                                 string diametro = buscar(linea, 60, " D ", " ");
-                                circrebarr.diametro = Cambiar_unidades(double.Parse(diametro), 1);
+                                circrebarr.diametro = Cambiar_unidades(double.Parse(diametro, CultureInfo.InvariantCulture), 1);
                                 string posx = buscar(linea, " XC ", " ");
                                 string posy = buscar(linea, " YC ", " ");
-                                circrebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                circrebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                                 if (linea.Contains("ROT "))
                                 {
                                     diametro = buscar(linea, "ROT ");
-                                    circrebarr.rotacion = double.Parse(diametro);
+                                    circrebarr.rotacion = double.Parse(diametro, CultureInfo.InvariantCulture);
                                 }
                             }
                             if (linea.Contains("SHAPETYPE \"LINE REBAR\""))
@@ -2551,16 +2555,16 @@ namespace TalmeVel
                                 lineRebarr.bararea = area;
                                 string posx = buscar(linea, " X1 ", " ");
                                 string posy = buscar(linea, " Y1 ", " ");
-                                lineRebarr.p1 = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                lineRebarr.p1 = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                                 posx = buscar(linea, " X2 ", " ");
                                 posy = buscar(linea, " Y2 ");
-                                lineRebarr.p2 = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                lineRebarr.p2 = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                                 barsize = buscar(linea, "SPACING ", " ");
                                 // Bars along a line: length divided by spacing, rounded down, with
                                 // one more taken off when the fraction is below 0.1. ENDBAR "YES"
                                 // then adds the two end bars. Example: 1.0/0.2 = 5.0 gives 4 and
                                 // then 6; 1.05/0.2 = 5.25 gives 5 and then 7.
-                                double num = Vector2.Distance(lineRebarr.p1, lineRebarr.p2) / Cambiar_unidades(double.Parse(barsize), 1);
+                                double num = Vector2.Distance(lineRebarr.p1, lineRebarr.p2) / Cambiar_unidades(double.Parse(barsize, CultureInfo.InvariantCulture), 1);
                                 if (Math.Floor(num) + 0.1 > num)
                                     num = Math.Floor(num) - 1;
                                 else
@@ -2587,7 +2591,7 @@ namespace TalmeVel
                                 rebarr.bararea = tiearea;
                                 string posx = buscar(linea, " XC ", " ");
                                 string posy = buscar(linea, " YC ");
-                                rebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                rebarr.posicion = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                             }
                             // A tie size applies to whichever shapes are open on this line.
                             if (linea.Contains("TIEBARSIZE "))
@@ -2648,7 +2652,7 @@ namespace TalmeVel
                                     {
                                         esPropocional.Add(true);
                                         barsize = buscar(linea, "EDGEBARSPACING ", " ");
-                                        polyss.edgebarnumber.Add(Cambiar_unidades(double.Parse(barsize), 1));
+                                        polyss.edgebarnumber.Add(Cambiar_unidades(double.Parse(barsize, CultureInfo.InvariantCulture), 1));
                                     }
                                     else
                                     {
@@ -2659,7 +2663,7 @@ namespace TalmeVel
                                         polyss.edgebarnumber.Add(int.Parse(barsize));
                                     }
                                     barsize = buscar(linea, "EDGEBARCOVER ");
-                                    polyss.edgebarcover.Add(Cambiar_unidades(double.Parse(barsize), 1));
+                                    polyss.edgebarcover.Add(Cambiar_unidades(double.Parse(barsize, CultureInfo.InvariantCulture), 1));
                                 }
                                 if (rectrebarr != null)
                                 {
@@ -2674,7 +2678,7 @@ namespace TalmeVel
                                     {
                                         esPropocional.Add(true);
                                         barsize = buscar(linea, "EDGEBARSPACING ", " ");
-                                        rectrebarr.edgebarnumber.Add(Cambiar_unidades(double.Parse(barsize), 1));
+                                        rectrebarr.edgebarnumber.Add(Cambiar_unidades(double.Parse(barsize, CultureInfo.InvariantCulture), 1));
                                     }
                                     else
                                     {
@@ -2778,7 +2782,7 @@ namespace TalmeVel
                             {
                                 string posx = buscar(linea, " X ", " ");
                                 string posy = buscar(linea, " Y ");
-                                Vector2 punto = new Vector2(Cambiar_unidades(double.Parse(posx), 1), Cambiar_unidades(double.Parse(posy), 1));
+                                Vector2 punto = new Vector2(Cambiar_unidades(double.Parse(posx, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(posy, CultureInfo.InvariantCulture), 1));
                                 polyss.contorno.Add(punto);
                             }
                             // Bar centres for a polygon are computed once. This happens when the
