@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Threading.Tasks;
+using System.Globalization;
 
 namespace TalmeVel
 {
@@ -145,6 +146,7 @@ namespace TalmeVel
             string direccion = directoriomodel.FileName;
             direccion = direccion.Remove(direccion.Length - 4);
             Task datadesigner = Task.Run(()=>muros_section_designer(File.ReadAllLines(direccion + ".$et"), decimales));
+            datadesigner.Wait();
 
             //Recibir los datos de los planos en etabs
             string[] nombrespisos = null;
@@ -571,7 +573,6 @@ namespace TalmeVel
                                 }
                                 if (error.texto.Count > 1) if (error.texto[0] == "") error.texto.RemoveAt(0);
                                 if (warning.texto.Count > 1) if (warning.texto[0] == "") warning.texto.RemoveAt(0);
-                            }
 
                             //El area que se ingresa será la del software más el confinamiento requerido por torsion
                             data.Beam_Rebar.BotArea.Add(BotArea);
@@ -582,7 +583,7 @@ namespace TalmeVel
                             data.Beam_Rebar.warning.Add(warning);
                             data.Beam_Rebar.errors.Add(error);
                             data.Beam_Rebar.FrameName.Add(data.frame_Data.MyName[i]);
-
+                            }
                         }
                         
                     }
@@ -1377,15 +1378,16 @@ namespace TalmeVel
                                                                     puntosguia.Add(label);
                                                                     auxbeam2.unique.Add(data.frame_Data.MyName[indexs]);
                                                                     auxbeam2.label.Add(label);
-                                                                    if (auxindex == -1)
+                                                                    int auxindexs = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexs]);
+                                                                    if (auxindexs == -1)
                                                                     {
                                                                         auxbeam2.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                         auxbeam2.acerocorridobot.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                     }
                                                                     else
                                                                     {
-                                                                        auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
-                                                                        auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                        auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                        auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
                                                                     }
                                                                     indicev = 1;
                                                                     indexbeam = indexs;
@@ -1506,15 +1508,16 @@ namespace TalmeVel
                                                                         puntosguia.Add(label);
                                                                         auxbeam2.unique.Add(data.frame_Data.MyName[indexs]);
                                                                         auxbeam2.label.Add(label);
-                                                                        if (auxindex == -1)
+                                                                        int auxindexs = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexs]);
+                                                                        if (auxindexs == -1)
                                                                         {
                                                                             auxbeam2.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                             auxbeam2.acerocorridobot.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                         }
                                                                         else
                                                                         {
-                                                                            auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
-                                                                            auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                            auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                            auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
                                                                         }
                                                                         indicev = 1;
                                                                         indexbeam = indexs;
@@ -1652,15 +1655,16 @@ namespace TalmeVel
                                                                             puntosguia.Add(label);
                                                                             auxbeam2.unique.Add(data.frame_Data.MyName[indexs]);
                                                                             auxbeam2.label.Add(label);
-                                                                            if (auxindex == -1)
+                                                                            int auxindexs = data.Beam_Rebar.FrameName.FindIndex(n => n == data.frame_Data.MyName[indexs]);
+                                                                            if (auxindexs == -1)
                                                                             {
                                                                                 auxbeam2.acerocorridotop.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                                 auxbeam2.acerocorridobot.Add(data.frame_Section.Cuantiaminima[indexframeinfo]);
                                                                             }
                                                                             else
                                                                             {
-                                                                                auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
-                                                                                auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindex].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                                auxbeam2.acerocorridotop.Add(Math.Max(data.Beam_Rebar.TopArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
+                                                                                auxbeam2.acerocorridobot.Add(Math.Max(data.Beam_Rebar.BotArea[auxindexs].listData.Min(), data.frame_Section.Cuantiaminima[indexframeinfo]));
                                                                             }
                                                                             indicev = 1;
                                                                             indexbeam = indexs;
@@ -1967,7 +1971,7 @@ namespace TalmeVel
                         if (!nombres_figures.Contains(nombre))
                         {
                             double angle = 0;
-                            if (linea.Contains("ANGLE "))angle = double.Parse(buscar(linea, "ANGLE ", " "));
+                            if (linea.Contains("ANGLE "))angle = double.Parse(buscar(linea, "ANGLE ", " "), CultureInfo.InvariantCulture);
                             //Añadir lo que había en la sección anterior.
                             if (polconc != null) auxsection.polys.Add(polconc);
                             if (rectconc != null) auxsection.rectRebars.Add(rectconc);
@@ -2045,30 +2049,30 @@ namespace TalmeVel
                                 {
                                     rectconc = new SDRectRebar();
                                     string auxline = buscar(linea, 60, " D ", " ");
-                                    rectconc.height = Cambiar_unidades(double.Parse(auxline),1);
+                                    rectconc.height = Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture),1);
                                     auxline = buscar(linea, "B ", " ");
-                                    rectconc.widht = Cambiar_unidades(double.Parse(auxline), 1);
+                                    rectconc.widht = Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture), 1);
                                     string aux1 = buscar(linea, " XC ", " ");
                                     string aux2 = buscar(linea, " YC ", " ");
-                                    rectconc.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1),1), Cambiar_unidades(double.Parse(aux2), 1));
+                                    rectconc.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture),1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture), 1));
                                     if (linea.Contains("ROT "))
                                     {
                                         auxline = buscar(linea, "ROT ");
-                                        rectconc.rotacion = double.Parse(auxline);
+                                        rectconc.rotacion = double.Parse(auxline, CultureInfo.InvariantCulture);
                                     }
                                 }
                                 if (linea.Contains("SHAPETYPE \"CIRCULAR REBAR\""))
                                 {
                                     circconc = new SDCircularRebar();
                                     string auxline = buscar(linea, 60, " D ", " ");
-                                    circconc.diametro = Cambiar_unidades(double.Parse(auxline),1);
+                                    circconc.diametro = Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture),1);
                                     string aux1 = buscar(linea, " XC ", " ");
                                     string aux2 = buscar(linea, " YC ", " ");
-                                    circconc.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1), 1), Cambiar_unidades(double.Parse(aux2), 1));
+                                    circconc.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture), 1));
                                     if (linea.Contains("ROT "))
                                     {
                                         auxline = buscar(linea, "ROT ");
-                                        circconc.rotacion = double.Parse(auxline);
+                                        circconc.rotacion = double.Parse(auxline, CultureInfo.InvariantCulture);
                                     }
                                 }
                                 if (linea.Contains("SHAPETYPE \"LINE REBAR\""))
@@ -2085,15 +2089,15 @@ namespace TalmeVel
 
                                     string aux1 = buscar(linea, " X1 ", " ");
                                     string aux2 = buscar(linea, " Y1 ", " ");
-                                    lineconc.p1 = new Vector2(Cambiar_unidades(double.Parse(aux1),1), Cambiar_unidades(double.Parse(aux2),1));
+                                    lineconc.p1 = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture),1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture),1));
                                     aux1 = buscar(linea, " X2 ", " ");
                                     aux2 = buscar(linea, " Y2 ");
-                                    lineconc.p2 = new Vector2(Cambiar_unidades(double.Parse(aux1), 1), Cambiar_unidades(double.Parse(aux2), 1));
+                                    lineconc.p2 = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture), 1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture), 1));
 
                                     auxline = buscar(linea, "SPACING ", " ");
                                     // Esto es para hallar el numero de barras y comprobar si es preciso o no y reorganizar todo para añadir las barras extremas, buscar si cambia el valor predeterminado si los tiene y añadirlos a la lista de propiedades de acero.)
 
-                                    double auxnumberb = Vector2.Distance(lineconc.p1, lineconc.p2) / Cambiar_unidades(double.Parse(auxline), 1);
+                                    double auxnumberb = Vector2.Distance(lineconc.p1, lineconc.p2) / Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture), 1);
                                     if (Math.Floor(auxnumberb) + 0.1 > auxnumberb) auxnumberb = Math.Floor(auxnumberb) - 1; else auxnumberb = Math.Floor(auxnumberb);
 
                                     auxline = buscar(linea, "ENDBAR ", " ");
@@ -2118,7 +2122,7 @@ namespace TalmeVel
 
                                     string aux1 = buscar(linea, " XC ", " ");
                                     string aux2 = buscar(linea, " YC ");
-                                    rebarcomn.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1),1), Cambiar_unidades(double.Parse(aux2),1));
+                                    rebarcomn.posicion = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture),1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture),1));
                                 }
                                 if (linea.Contains("TIEBARSIZE "))
                                 {
@@ -2172,7 +2176,7 @@ namespace TalmeVel
                                         {
                                             equidistant.Add(true);
                                             auxline = buscar(linea, "EDGEBARSPACING ", " ");
-                                            polconc.edgebarnumber.Add(Cambiar_unidades(double.Parse(auxline), 1));
+                                            polconc.edgebarnumber.Add(Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture), 1));
                                         }
                                         else
                                         {
@@ -2181,7 +2185,7 @@ namespace TalmeVel
                                             polconc.edgebarnumber.Add(int.Parse(auxline));
                                         }
                                         auxline = buscar(linea, "EDGEBARCOVER ");
-                                        polconc.edgebarcover.Add(Cambiar_unidades(double.Parse(auxline),1));
+                                        polconc.edgebarcover.Add(Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture),1));
                                     }
                                     if (rectconc != null)
                                     {
@@ -2196,7 +2200,7 @@ namespace TalmeVel
                                         {
                                             equidistant.Add(true);
                                             auxline = buscar(linea, "EDGEBARSPACING ", " ");
-                                            rectconc.edgebarnumber.Add(Cambiar_unidades(double.Parse(auxline), 1));
+                                            rectconc.edgebarnumber.Add(Cambiar_unidades(double.Parse(auxline, CultureInfo.InvariantCulture), 1));
                                         }
                                         else
                                         {
@@ -2289,7 +2293,7 @@ namespace TalmeVel
                                 {
                                     string aux1 = buscar(linea, " X ", " ");
                                     string aux2 = buscar(linea, " Y ");
-                                    Vector2 auxv2 = new Vector2(Cambiar_unidades(double.Parse(aux1),1), Cambiar_unidades(double.Parse(aux2),1));
+                                    Vector2 auxv2 = new Vector2(Cambiar_unidades(double.Parse(aux1, CultureInfo.InvariantCulture),1), Cambiar_unidades(double.Parse(aux2, CultureInfo.InvariantCulture),1));
                                     polconc.contorno.Add(auxv2);
                                 }
                                 //Hallar los puntos de las barras de refuerzo y guardarlo en el objeto.
