@@ -94,7 +94,7 @@ namespace TalmeVel
         /// </summary>
         public string torcionNameRebar = "#4";
         public double tocionDiamRebar = 0.0127;
-        public double torcionarearebar = 0.0127;
+        public double torcionarearebar = 0.000129;
 
 
     }
