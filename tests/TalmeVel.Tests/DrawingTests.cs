@@ -62,6 +62,27 @@ public class DrawingTests
         // elevations: a beam block and its section block per story on each of the five grid lines.
         Assert.Equal(5, texts.Count(t => t == "(33) ø#3@0.1\\X<>"));
         Assert.Equal(20, layers.Count(l => l == "Porticos"));
+        // A frame elevation's beam carries its top and bottom extra bars' dimensions.
+        Assert.Equal(5, DimensionsIn(lines, "B5-Story1"));
+    }
+
+    /// <summary>The DIMENSION entities in the named block of a DXF file's lines.</summary>
+    static int DimensionsIn(string[] lines, string block)
+    {
+        string current = null;
+        int count = 0;
+        for (int i = 0; i + 1 < lines.Length; i += 2)
+        {
+            if (lines[i].Trim() == "2" && current == "")
+                current = lines[i + 1];
+            else if (lines[i].Trim() == "0")
+            {
+                current = lines[i + 1] == "BLOCK" ? "" : lines[i + 1] == "ENDBLK" ? null : current;
+                if (lines[i + 1] == "DIMENSION" && current == block)
+                    count++;
+            }
+        }
+        return count;
     }
 
     [Fact]
@@ -94,8 +115,9 @@ public class DrawingTests
         CreateDrawing drawing = Drawing();
         // Bars set wide apart each need a tie: four bars on a face take one tie round the two
         // middle ones, six take two. Close together every other bar will do: of five bars one wide
-        // tie round the outer two of the three middle ones, of eight two ties round the inner four.
-        foreach (var (bars, spacing, narrow, wide) in new[] { (4, 0.15, 1, 0), (6, 0.15, 2, 0), (5, 0.05, 0, 1), (8, 0.05, 2, 0) })
+        // tie round the outer two of the three middle ones, of eight two ties round the inner four,
+        // of eighteen four wide ties.
+        foreach (var (bars, spacing, narrow, wide) in new[] { (4, 0.15, 1, 0), (6, 0.15, 2, 0), (5, 0.05, 0, 1), (8, 0.05, 2, 0), (18, 0.05, 0, 4) })
         {
             drawing.CarculoEstribosW(bars, spacing, Face(bars, spacing, (a, b) => new Vector2(a, b)), 0.02, "#3");
             Assert.Equal((narrow, wide), (drawing.estribosW1, drawing.estribosW2));

@@ -1,5 +1,8 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using TalmeVel;
@@ -115,6 +118,33 @@ public class StartFormTests
         Assert.Equal(v17.frame_Data.typerebar, data.frame_Data.typerebar);
         Assert.Equal(json.Serialize(v17.Beam_Rebar), json.Serialize(data.Beam_Rebar));
         Assert.Equal(json.Serialize(data), File.ReadAllText("Unity/Model.EDXF"));
+    }
+
+    [Theory, InlineData(false), InlineData(true)]
+    public void EachBeamKeepsItsOwnDesignAndTheSectionsReadAlikeInEveryCulture(bool v2016)
+    {
+        // B2 of story 1 (frame 14, after B1 in its span) needs more top steel all along; B3 (15)
+        // has no design results; the machine writes 0,17 for 0.17.
+        string model = Sample.Copy();
+        string text = Regex.Replace(File.ReadAllText(model), "(\"14\": {[^\n]*?\"TopArea\": )\\[[^\\]]*\\]", "$1[0.00192, 0.00192, 0.00192]");
+        File.WriteAllText(model, Regex.Replace(text, "\n *\"15\": {\"Location\".*", ""));
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+        Form form = StartForm(v2016);
+        try
+        {
+            Sample.Answering(() => Sample.Click(form, "pictureBox1"), v2016
+                ? new[] { "Cancel", model, "Yes", "OK", "No" }
+                : new[] { "Cancel", model, "Yes", "OK", "OK", "No" });
+        }
+        finally { CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = culture; }
+        Data data = DataOf(form);
+
+        Assert.Equal(0.00192, data.planosdata.beamsconcreteelements[1].beam[0].acerocorridotop[1]);
+        Assert.Equal(13, data.Beam_Rebar.FrameName.Count);
+        Assert.DoesNotContain("15", data.Beam_Rebar.FrameName);
+        SDRectRebar boundary = data.sectionDesigner.SDpier[0].rectRebars[0];
+        Assert.Equal(new[] { 0.17, 0.5, -2.7 }, new[] { boundary.height, boundary.widht, boundary.posicion.X });
     }
 
     [Fact]
