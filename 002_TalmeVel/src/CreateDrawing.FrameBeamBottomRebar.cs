@@ -27,22 +27,22 @@ namespace TalmeVel
             string barrascorridasbot, List<string> adic, List<double> areaadic)
         {
             // Receives every bar, label and dimension entity, and is the return value.
-            List<EntityObject> list = new List<EntityObject>();
+            List<EntityObject> entities = new List<EntityObject>();
             // Collects the dimension lines built below.
-            List<EntityObject> list2 = new List<EntityObject>();
-            List<Vector2> list3 = new List<Vector2>();
-            double num = 0.0;
+            List<EntityObject> texto = new List<EntityObject>();
+            List<Vector2> p0 = new List<Vector2>();
+            double ad = 0.0;
             // Anchor length added beyond each cut point. It is zero in schedule mode, so the cut
             // points are not extended a second time.
-            double num2 = parameters.beam_rebar_anchor_lenght;
+            double long_anchamiento = parameters.beam_rebar_anchor_lenght;
             if (despiece != 0.0)
             {
-                num2 = 0.0;
+                long_anchamiento = 0.0;
             }
 
             // Vertical offset of the dimension lines below the beam, twice OffetBeamCol; for
             // OffetBeamCol = 0.5 it is 1.0.
-            double num3 = 6.0 * OffetBeamCol / 3.0;
+            double dimensionOffset = 6.0 * OffetBeamCol / 3.0;
             // All entries zero means there are no additional bars and only the continuous bar is
             // drawn.
             if (padc.Sum() != 0.0)
@@ -52,13 +52,13 @@ namespace TalmeVel
                     if (padc[0] != 0.0)
                     {
                         // Lengthens the left-end bar to the right by the anchor length.
-                        padc[0] += num2;
+                        padc[0] += long_anchamiento;
                     }
 
                     if (padc[padc.Count - 1] != 0.0)
                     {
                         // Lengthens the right-end bar to the left by the anchor length.
-                        padc[padc.Count - 1] -= num2;
+                        padc[padc.Count - 1] -= long_anchamiento;
                     }
 
                     // The first interior bar starts inside the clearance of the first column, so
@@ -67,7 +67,7 @@ namespace TalmeVel
                     // label are removed. Removing two entries and one label keeps the even count
                     // of padc.
                     if (padc[1] < p[0].X + Math.Max(Math.Max(beam.C1[0], beam.wf[0]), beam.C2[0]) / 2.0 +
-                        parameters.beam_min_rebar_distace_from_column + num2 && padc.Count > 2)
+                        parameters.beam_min_rebar_distace_from_column + long_anchamiento && padc.Count > 2)
                     {
                         padc[0] = padc[2];
                         if (Math.Max(areaadic[0], areaadic[1]) == areaadic[1])
@@ -83,7 +83,7 @@ namespace TalmeVel
                     // Mirror of the merge above for the last interior bar and the right-end bar.
                     if (padc[padc.Count - 2] > p[p.Count - 1].X - Math.Max(
                             Math.Max(beam.C1[p.Count - 1], beam.wf[p.Count - 1]), beam.C2[p.Count - 1]) / 2.0 -
-                        parameters.beam_min_rebar_distace_from_column - num2 && padc.Count > 2)
+                        parameters.beam_min_rebar_distace_from_column - long_anchamiento && padc.Count > 2)
                     {
                         padc[padc.Count - 1] = padc[padc.Count - 3];
                         if (Math.Max(areaadic[areaadic.Count - 1], areaadic[areaadic.Count - 2]) ==
@@ -101,24 +101,24 @@ namespace TalmeVel
                     // nonzero C1 or C2.
                     for (int i = 0; i < p.Count - 1; i++)
                     {
-                        int num4 = i + 1;
+                        int pos = i + 1;
                         // Points with no name and zero C1 and C2 are skipped, so they are not
                         // treated as supports.
-                        while (num4 < p.Count - 1 && beam.namef[num4] == "" && beam.C1[num4] == 0.0 &&
-                               beam.C2[num4] == 0.0)
+                        while (pos < p.Count - 1 && beam.namef[pos] == "" && beam.C1[pos] == 0.0 &&
+                               beam.C2[pos] == 0.0)
                         {
-                            num4++;
+                            pos++;
                         }
 
                         // The left-end bar stops inside this span.
-                        if (padc[0] >= p[i].X && padc[0] <= p[num4].X && padc[0] != 0.0)
+                        if (padc[0] >= p[i].X && padc[0] <= p[pos].X && padc[0] != 0.0)
                         {
                             // Too close to the far support, so the bar is carried past that
                             // support to the clearance on its other side.
-                            if (padc[0] > p[num4].X - Math.Max(Math.Max(beam.C1[num4], beam.wf[num4]), beam.C2[num4]) /
+                            if (padc[0] > p[pos].X - Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) /
                                 2.0 - parameters.beam_min_rebar_distace_from_column)
                             {
-                                padc[0] = p[num4].X + Math.Max(Math.Max(beam.C1[num4], beam.wf[num4]), beam.C2[num4]) /
+                                padc[0] = p[pos].X + Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) /
                                     2.0 + parameters.beam_min_rebar_distace_from_column;
                                 // Carrying it past the last support would leave the beam, so it
                                 // becomes one full-length bar. Both ends are set to the right
@@ -142,10 +142,10 @@ namespace TalmeVel
                                 else if (despiece == 0.0)
                                 {
                                     // Dimension from the far support face to the bar end.
-                                    list2.Add(getDrawingComponent.LineMedidatext(
-                                        p[num4] + new Vector2(
-                                            Math.Max(Math.Max(beam.C1[num4], beam.wf[num4]), beam.C2[num4]) / 2.0,
-                                            0.0 - num3 - beam.V[num4]), new Vector2(padc[0], p[0].Y - num3 - beam.V[num4]),
+                                    texto.Add(getDrawingComponent.LineMedidatext(
+                                        p[pos] + new Vector2(
+                                            Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0,
+                                            0.0 - dimensionOffset - beam.V[pos]), new Vector2(padc[0], p[0].Y - dimensionOffset - beam.V[pos]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
@@ -163,16 +163,16 @@ namespace TalmeVel
                                 if (despiece == 0.0)
                                 {
                                     // Dimension from the near support face to the bar end.
-                                    list2.Add(getDrawingComponent.LineMedidatext(
+                                    texto.Add(getDrawingComponent.LineMedidatext(
                                         p[i] + new Vector2(Math.Max(Math.Max(beam.C1[i], beam.wf[i]), beam.C2[i]) / 2.0,
-                                            0.0 - num3 - beam.V[i]), new Vector2(padc[0], p[0].Y - num3 - beam.V[i]),
+                                            0.0 - dimensionOffset - beam.V[i]), new Vector2(padc[0], p[0].Y - dimensionOffset - beam.V[i]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
                         }
 
                         // Mirror of the left-end checks for the start of the right-end bar.
-                        if (padc[padc.Count - 1] >= p[i].X && padc[padc.Count - 1] <= p[num4].X &&
+                        if (padc[padc.Count - 1] >= p[i].X && padc[padc.Count - 1] <= p[pos].X &&
                             padc[padc.Count - 1] != 0.0)
                         {
                             if (padc[padc.Count - 1] < p[i].X + Math.Max(Math.Max(beam.C1[i], beam.wf[i]), beam.C2[i]) /
@@ -197,33 +197,33 @@ namespace TalmeVel
                                 }
                                 else if (despiece == 0.0)
                                 {
-                                    list2.Add(getDrawingComponent.LineMedidatext(
+                                    texto.Add(getDrawingComponent.LineMedidatext(
                                         new Vector2(padc[padc.Count - 1],
-                                            p[p.Count - 1].Y - num3 - beam.V[i - 1]), p[i] + new Vector2(
+                                            p[p.Count - 1].Y - dimensionOffset - beam.V[i - 1]), p[i] + new Vector2(
                                             0.0 - Math.Max(Math.Max(beam.C1[i], beam.wf[i]),
-                                                beam.C2[i]) / 2.0, 0.0 - num3 - beam.V[i - 1]),
+                                                beam.C2[i]) / 2.0, 0.0 - dimensionOffset - beam.V[i - 1]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
                             else
                             {
-                                if (padc[padc.Count - 1] > p[num4].X - Math.Max(
-                                        Math.Max(beam.C1[num4], beam.wf[num4]), beam.C2[num4]) / 2.0 -
+                                if (padc[padc.Count - 1] > p[pos].X - Math.Max(
+                                        Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 -
                                     parameters.beam_min_rebar_distace_from_column)
                                 {
-                                    padc[padc.Count - 1] = p[num4].X - Math.Max(
-                                            Math.Max(beam.C1[num4], beam.wf[num4]), beam.C2[num4]) / 2.0 -
+                                    padc[padc.Count - 1] = p[pos].X - Math.Max(
+                                            Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 -
                                         parameters.beam_min_rebar_distace_from_column;
                                 }
 
                                 if (despiece == 0.0)
                                 {
-                                    list2.Add(getDrawingComponent.LineMedidatext(
-                                        new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - num3 - beam.V[i]),
-                                        p[num4] + new Vector2(
+                                    texto.Add(getDrawingComponent.LineMedidatext(
+                                        new Vector2(padc[padc.Count - 1], p[p.Count - 1].Y - dimensionOffset - beam.V[i]),
+                                        p[pos] + new Vector2(
                                             0.0 - Math.Max(
-                                                Math.Max(beam.C1[num4], beam.wf[num4]),
-                                                beam.C2[num4]) / 2.0, 0.0 - num3 - beam.V[i]),
+                                                Math.Max(beam.C1[pos], beam.wf[pos]),
+                                                beam.C2[pos]) / 2.0, 0.0 - dimensionOffset - beam.V[i]),
                                         0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                 }
                             }
@@ -231,7 +231,7 @@ namespace TalmeVel
 
                         // After the loop's increment, the next span starts at the support just
                         // found.
-                        i = num4 - 1;
+                        i = pos - 1;
                     }
                 }
 
@@ -239,51 +239,51 @@ namespace TalmeVel
                 // with 90° hooks at both outer column faces, 2 * cover inside them.
                 if (padc[0] == padc.Last() && padc[0] != 0.0 && padc.Last() != 0.0)
                 {
-                    List<Vector2> list4 = new List<Vector2>();
+                    List<Vector2> pt = new List<Vector2>();
                     // The points run from the left hook tip down to the corner, across to the
                     // right corner, then up to the right hook tip.
-                    list4.Add(p[0] + new Vector2(0.0 - Math.Max(beam.wf[0], beam.C2[0]) / 2.0 + cover * 2.0, 0.0 -
-                        OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + num));
-                    list4.Add(p[0] + new Vector2(0.0 - Math.Max(beam.wf[0], beam.C2[0]) / 2.0 + cover * 2.0, 0.0 -
-                        OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                    list4.Add(p[p.Count - 1] + new Vector2(
+                    pt.Add(p[0] + new Vector2(0.0 - Math.Max(beam.wf[0], beam.C2[0]) / 2.0 + cover * 2.0, 0.0 -
+                        OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + ad));
+                    pt.Add(p[0] + new Vector2(0.0 - Math.Max(beam.wf[0], beam.C2[0]) / 2.0 + cover * 2.0, 0.0 -
+                        OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                    pt.Add(p[p.Count - 1] + new Vector2(
                         Math.Max(beam.wf[p.Count - 1], beam.C2[p.Count - 1]) / 2.0 - cover * 2.0, 0.0 - OffetBeamCol +
-                        cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                    list4.Add(p[p.Count - 1] + new Vector2(
+                        cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                    pt.Add(p[p.Count - 1] + new Vector2(
                         Math.Max(beam.wf[p.Count - 1], beam.C2[p.Count - 1]) / 2.0 - cover * 2.0, 0.0 - OffetBeamCol +
-                        cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + num));
-                    list.Add(beam_long_rebar_add(list4, 0.0, getDrawingComponent.layers[3]));
+                        cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + ad));
+                    entities.Add(beam_long_rebar_add(pt, 0.0, getDrawingComponent.layers[3]));
                     if (despiece != 0.0)
                     {
-                        list.Add(getDrawingComponent.NormalText((list4[0] + list4[1]) / 2.0 +
+                        entities.Add(getDrawingComponent.NormalText((pt[0] + pt[1]) / 2.0 +
                             new Vector2(parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                             parameters.beam_text_2_height));
-                        list.Add(getDrawingComponent.NormalText((list4[2] + list4[3]) / 2.0 +
+                        entities.Add(getDrawingComponent.NormalText((pt[2] + pt[3]) / 2.0 +
                             new Vector2(parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                             parameters.beam_text_2_height));
                         if (adic[0] != "")
                         {
                             // Length shown is the straight run between the corners, rounded to 2
                             // decimals. For corners at x = 0.30 and 8.45 it is L=8.15.
-                            double num6 = Math.Abs(Math.Round(list4[2].X - list4[1].X, 2));
-                            list.Add(getDrawingComponent.ShowText(
-                                (list4[1] + list4[2]) / 2.0 +
+                            double longi = Math.Abs(Math.Round(pt[2].X - pt[1].X, 2));
+                            entities.Add(getDrawingComponent.ShowText(
+                                (pt[1] + pt[2]) / 2.0 +
                                 new Vector2(0.0, 0.0 - parameters.offset_beam_name),
-                                adic[0] + "(L=" + num6 + ")", parameters.beam_text_1_height));
+                                adic[0] + "(L=" + longi + ")", parameters.beam_text_1_height));
                         }
                         else
                         {
                             // With no left label the bar carries the right label instead.
-                            list.Add(getDrawingComponent.NormalText((list4[0] + list4[1]) / 2.0 +
+                            entities.Add(getDrawingComponent.NormalText((pt[0] + pt[1]) / 2.0 +
                                 new Vector2(0.0 - parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                                 parameters.beam_text_2_height));
                             if (adic[adic.Count - 1] != "")
                             {
-                                double num8 = Math.Abs(Math.Round(list4[2].X - list4[1].X, 2));
-                                list.Add(getDrawingComponent.ShowText(
-                                    (list4[1] + list4[2]) / 2.0 + new Vector2(
+                                double longi = Math.Abs(Math.Round(pt[2].X - pt[1].X, 2));
+                                entities.Add(getDrawingComponent.ShowText(
+                                    (pt[1] + pt[2]) / 2.0 + new Vector2(
                                         0.0, 0.0 - parameters.offset_beam_name),
-                                    adic[adic.Count - 1] + "(L=" + num8 + ")", parameters.beam_text_1_height));
+                                    adic[adic.Count - 1] + "(L=" + longi + ")", parameters.beam_text_1_height));
                             }
                         }
                     }
@@ -294,34 +294,34 @@ namespace TalmeVel
                     // then a 45° hook rising back toward the column.
                     if (padc[0] != 0.0)
                     {
-                        List<Vector2> list8 = new List<Vector2>();
-                        list8.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover * 2.0, 0.0 - OffetBeamCol +
-                            cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + num));
-                        list8.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover * 2.0, 0.0 - OffetBeamCol +
-                            cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                        list8.Add(new Vector2(padc[0],
-                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
+                        List<Vector2> p1 = new List<Vector2>();
+                        p1.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover * 2.0, 0.0 - OffetBeamCol +
+                            cover * 2.0 - beam.V[0] + parameters.hook_90 + despiece - despieceOffset + ad));
+                        p1.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover * 2.0, 0.0 - OffetBeamCol +
+                            cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                        p1.Add(new Vector2(padc[0],
+                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
                         // The 45° hook goes hook_45 back and hook_45 up, so both legs are equal.
-                        list8.Add(new Vector2(padc[0] - parameters.hook_45,
+                        p1.Add(new Vector2(padc[0] - parameters.hook_45,
                             p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_45 + despiece -
-                            despieceOffset + num));
-                        list.Add(beam_long_rebar_add(list8, 0.0, getDrawingComponent.layers[3]));
-                        // Toggles num between 0 and beam_Adicional_rebar_offset. Consecutive
+                            despieceOffset + ad));
+                        entities.Add(beam_long_rebar_add(p1, 0.0, getDrawingComponent.layers[3]));
+                        // Toggles ad between 0 and beam_Adicional_rebar_offset. Consecutive
                         // additional bars alternate in height, so bars that overlap along the beam
                         // do not draw on top of each other.
-                        num = ((!(num == 0.0)) ? 0.0 : parameters.beam_Adicional_rebar_offset);
+                        ad = ((!(ad == 0.0)) ? 0.0 : parameters.beam_Adicional_rebar_offset);
                         if (despiece != 0.0)
                         {
-                            list.Add(getDrawingComponent.NormalText((list8[0] + list8[1]) / 2.0 +
+                            entities.Add(getDrawingComponent.NormalText((p1[0] + p1[1]) / 2.0 +
                                 new Vector2(parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                                 parameters.beam_text_2_height));
                             if (adic[0] != "")
                             {
-                                double num9 = Math.Abs(Math.Round(list8[2].X - list8[1].X, 2));
-                                list.Add(getDrawingComponent.ShowText(
-                                    (list8[1] + list8[2]) / 2.0 +
+                                double longi = Math.Abs(Math.Round(p1[2].X - p1[1].X, 2));
+                                entities.Add(getDrawingComponent.ShowText(
+                                    (p1[1] + p1[2]) / 2.0 +
                                     new Vector2(0.0, 0.0 - parameters.offset_beam_name),
-                                    adic[0] + "(L=" + num9 + ")", parameters.beam_text_1_height));
+                                    adic[0] + "(L=" + longi + ")", parameters.beam_text_1_height));
                             }
                         }
                     }
@@ -331,23 +331,23 @@ namespace TalmeVel
                     for (int j = 2; j < padc.Count; j += 2)
                     {
                         // Lengthens both ends by the anchor length.
-                        padc[j - 1] -= num2;
-                        padc[j] += num2;
+                        padc[j - 1] -= long_anchamiento;
+                        padc[j] += long_anchamiento;
                         if (despiece == 0.0)
                         {
                             for (int k = 0; k < p.Count - 1; k++)
                             {
-                                int num10 = k + 1;
-                                while (num10 < p.Count - 1 && beam.namef[num10] == "" && beam.C1[num10] == 0.0 &&
-                                       beam.C2[num10] == 0.0)
+                                int pos = k + 1;
+                                while (pos < p.Count - 1 && beam.namef[pos] == "" && beam.C1[pos] == 0.0 &&
+                                       beam.C2[pos] == 0.0)
                                 {
-                                    num10++;
+                                    pos++;
                                 }
 
                                 // A start inside the near support's clearance is moved to the
                                 // clearance on that support's other side. A start inside the far
                                 // support's clearance is pulled back to the clearance before it.
-                                if (padc[j - 1] >= p[k].X && padc[j - 1] <= p[num10].X)
+                                if (padc[j - 1] >= p[k].X && padc[j - 1] <= p[pos].X)
                                 {
                                     if (padc[j - 1] < p[k].X + Math.Max(Math.Max(beam.C1[k], beam.wf[k]), beam.C2[k]) /
                                         2.0 + parameters.beam_min_rebar_distace_from_column)
@@ -355,12 +355,12 @@ namespace TalmeVel
                                         padc[j - 1] = p[k].X - Math.Max(Math.Max(beam.C1[k], beam.wf[k]), beam.C2[k]) /
                                             2.0 - parameters.beam_min_rebar_distace_from_column;
                                     }
-                                    else if (padc[j - 1] > p[num10].X - Math.Max(
-                                             Math.Max(beam.C1[num10], beam.wf[num10]), beam.C2[num10]) / 2.0 -
+                                    else if (padc[j - 1] > p[pos].X - Math.Max(
+                                             Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 -
                                          parameters.beam_min_rebar_distace_from_column)
                                     {
-                                        padc[j - 1] = p[num10].X - Math.Max(
-                                                Math.Max(beam.C1[num10], beam.wf[num10]), beam.C2[num10]) / 2.0 -
+                                        padc[j - 1] = p[pos].X - Math.Max(
+                                                Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 -
                                             parameters.beam_min_rebar_distace_from_column;
                                     }
                                 }
@@ -368,7 +368,7 @@ namespace TalmeVel
                                 // An end inside the near support's clearance is pushed to the
                                 // clearance after it. An end inside the far support's clearance is
                                 // carried past that support.
-                                if (padc[j] >= p[k].X && padc[j] <= p[num10].X)
+                                if (padc[j] >= p[k].X && padc[j] <= p[pos].X)
                                 {
                                     if (padc[j] < p[k].X + Math.Max(Math.Max(beam.C1[k], beam.wf[k]), beam.C2[k]) / 2.0 +
                                         parameters.beam_min_rebar_distace_from_column)
@@ -376,139 +376,139 @@ namespace TalmeVel
                                         padc[j] = p[k].X + Math.Max(Math.Max(beam.C1[k], beam.wf[k]), beam.C2[k]) / 2.0 +
                                             parameters.beam_min_rebar_distace_from_column;
                                     }
-                                    else if (padc[j] > p[num10].X - Math.Max(
-                                                 Math.Max(beam.C1[num10], beam.wf[num10]), beam.C2[num10]) / 2.0 -
+                                    else if (padc[j] > p[pos].X - Math.Max(
+                                                 Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 -
                                              parameters.beam_min_rebar_distace_from_column)
                                     {
-                                        padc[j] = p[num10].X + Math.Max(
-                                                Math.Max(beam.C1[num10], beam.wf[num10]), beam.C2[num10]) / 2.0 +
+                                        padc[j] = p[pos].X + Math.Max(
+                                                Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0 +
                                             parameters.beam_min_rebar_distace_from_column;
                                     }
                                 }
 
                                 // After the loop's increment, the next span starts at the support
                                 // just found.
-                                k = num10 - 1;
+                                k = pos - 1;
                             }
                         }
                         else
                         {
                             for (int l = 0; l < p.Count - 1; l++)
                             {
-                                int num11 = l + 1;
-                                while (num11 < p.Count - 1 && beam.namef[num11] == "" && beam.C1[num11] == 0.0 &&
-                                           beam.C2[num11] == 0.0)
+                                int pos = l + 1;
+                                while (pos < p.Count - 1 && beam.namef[pos] == "" && beam.C1[pos] == 0.0 &&
+                                           beam.C2[pos] == 0.0)
                                 {
-                                    num11++;
+                                    pos++;
                                 }
 
                                 // The whole bar lies in one span. Its length is dimensioned, and
                                 // so are the gaps to the support faces on each side where no
                                 // neighbouring cut point lies in the same span.
-                                if (padc[j - 1] >= p[l].X && padc[j - 1] <= p[num11].X && padc[j] >= p[l].X &&
-                                    padc[j] <= p[num11].X)
+                                if (padc[j - 1] >= p[l].X && padc[j - 1] <= p[pos].X && padc[j] >= p[l].X &&
+                                    padc[j] <= p[pos].X)
                                 {
-                                    list2.Add(getDrawingComponent.LineMedidatext(
+                                    texto.Add(getDrawingComponent.LineMedidatext(
                                         new Vector2(padc[j - 1],
-                                            p[0].Y - num3 - beam.V[l]), new Vector2(padc[j],
-                                            p[0].Y - num3 - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
+                                            p[0].Y - dimensionOffset - beam.V[l]), new Vector2(padc[j],
+                                            p[0].Y - dimensionOffset - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
                                         parameters.beam_text_2_height));
                                     // A previous cut point that is before this span or zero means
                                     // nothing else is dimensioned between the near face and this
                                     // bar's start.
                                     if (padc[j - 2] < p[l].X || padc[j - 2] == 0.0)
                                     {
-                                        list2.Add(getDrawingComponent.LineMedidatext(
+                                        texto.Add(getDrawingComponent.LineMedidatext(
                                             p[l] + new Vector2(Math.Max(Math.Max(beam.C1[l], beam.wf[l]), beam.C2[l]) /
-                                                2.0, 0.0 - num3 - beam.V[l]), new Vector2(padc[j - 1],
-                                                p[0].Y - num3 - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
+                                                2.0, 0.0 - dimensionOffset - beam.V[l]), new Vector2(padc[j - 1],
+                                                p[0].Y - dimensionOffset - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
                                             parameters.beam_text_2_height));
                                     }
 
                                     // Likewise for the gap between this bar's end and the far
                                     // face.
-                                    if (padc[j + 1] > p[num11].X || padc[j + 1] == 0.0)
+                                    if (padc[j + 1] > p[pos].X || padc[j + 1] == 0.0)
                                     {
-                                        list2.Add(getDrawingComponent.LineMedidatext(
-                                            p[num11] + new Vector2(0.0 - Math.Max(
-                                                Math.Max(beam.C1[num11], beam.wf[num11]), beam.C2[num11]) / 2.0,
-                                                0.0 - num3 - beam.V[l]), new Vector2(padc[j], p[0].Y - num3 - beam.V[l]),
+                                        texto.Add(getDrawingComponent.LineMedidatext(
+                                            p[pos] + new Vector2(0.0 - Math.Max(
+                                                Math.Max(beam.C1[pos], beam.wf[pos]), beam.C2[pos]) / 2.0,
+                                                0.0 - dimensionOffset - beam.V[l]), new Vector2(padc[j], p[0].Y - dimensionOffset - beam.V[l]),
                                             0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                     }
                                 }
                                 else
                                 {
                                     // The bar starts in this span but ends in a later one.
-                                    if (padc[j - 1] >= p[l].X && padc[j - 1] <= p[num11].X)
+                                    if (padc[j - 1] >= p[l].X && padc[j - 1] <= p[pos].X)
                                     {
                                         // For the first interior bar only, the gap from the
                                         // left-end bar's end to this start is dimensioned too.
                                         if (padc[j - 2] > p[l].X && padc[j - 2] != 0.0 && j == 2)
                                         {
-                                            list2.Add(getDrawingComponent.LineMedidatext(
-                                                new Vector2(padc[j - 2], p[0].Y - num3 - beam.V[l]), new Vector2(
-                                                    padc[j - 1], p[0].Y - num3 - beam.V[l]),
+                                            texto.Add(getDrawingComponent.LineMedidatext(
+                                                new Vector2(padc[j - 2], p[0].Y - dimensionOffset - beam.V[l]), new Vector2(
+                                                    padc[j - 1], p[0].Y - dimensionOffset - beam.V[l]),
                                                 0.0 - parameters.offset_dimensions, "<>",
                                                 parameters.beam_text_2_height));
                                         }
 
-                                        list2.Add(getDrawingComponent.LineMedidatext(
-                                            new Vector2(padc[j - 1], p[0].Y - num3 - beam.V[l]),
-                                            p[num11] + new Vector2(
-                                                0.0 - Math.Max(Math.Max(beam.C1[num11], beam.wf[num11]),
-                                                    beam.C2[num11]) / 2.0, 0.0 - num3 - beam.V[l]),
+                                        texto.Add(getDrawingComponent.LineMedidatext(
+                                            new Vector2(padc[j - 1], p[0].Y - dimensionOffset - beam.V[l]),
+                                            p[pos] + new Vector2(
+                                                0.0 - Math.Max(Math.Max(beam.C1[pos], beam.wf[pos]),
+                                                    beam.C2[pos]) / 2.0, 0.0 - dimensionOffset - beam.V[l]),
                                             0.0 - parameters.offset_dimensions, "<>", parameters.beam_text_2_height));
                                     }
 
                                     // The bar ends in this span after starting in an earlier one.
-                                    if (padc[j] >= p[l].X && padc[j] <= p[num11].X)
+                                    if (padc[j] >= p[l].X && padc[j] <= p[pos].X)
                                     {
                                         // If the next cut point still lies in this span, the gap
                                         // to it is dimensioned as well.
-                                        if (padc[j + 1] < p[num11].X && padc[j + 1] != 0.0)
+                                        if (padc[j + 1] < p[pos].X && padc[j + 1] != 0.0)
                                         {
-                                            list2.Add(getDrawingComponent.LineMedidatext(
-                                                new Vector2(padc[j], p[0].Y - num3 - beam.V[l]), new Vector2(
-                                                    padc[j + 1], p[0].Y - num3 - beam.V[l]),
+                                            texto.Add(getDrawingComponent.LineMedidatext(
+                                                new Vector2(padc[j], p[0].Y - dimensionOffset - beam.V[l]), new Vector2(
+                                                    padc[j + 1], p[0].Y - dimensionOffset - beam.V[l]),
                                                 0.0 - parameters.offset_dimensions, "<>",
                                                 parameters.beam_text_2_height));
                                         }
 
-                                        list2.Add(getDrawingComponent.LineMedidatext(
+                                        texto.Add(getDrawingComponent.LineMedidatext(
                                             p[l] + new Vector2(
                                                 Math.Max(Math.Max(beam.C1[l], beam.wf[l]), beam.C2[l]) / 2.0,
-                                                0.0 - num3 - beam.V[l]), new Vector2(padc[j],
-                                                p[0].Y - num3 - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
+                                                0.0 - dimensionOffset - beam.V[l]), new Vector2(padc[j],
+                                                p[0].Y - dimensionOffset - beam.V[l]), 0.0 - parameters.offset_dimensions, "<>",
                                             parameters.beam_text_2_height));
                                     }
                                 }
 
-                                l = num11 - 1;
+                                l = pos - 1;
                             }
                         }
 
                         // Interior bar with a 45° hook at each end, both bending up and toward the
                         // bar's middle.
-                        List<Vector2> list10 = new List<Vector2>();
-                        list10.Add(new Vector2(padc[j - 1] + parameters.hook_45,
+                        List<Vector2> p1 = new List<Vector2>();
+                        p1.Add(new Vector2(padc[j - 1] + parameters.hook_45,
                             p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_45 + despiece -
-                            despieceOffset + num));
-                        list10.Add(new Vector2(padc[j - 1],
-                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                        list10.Add(new Vector2(padc[j],
-                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                        list10.Add(new Vector2(padc[j] - parameters.hook_45,
+                            despieceOffset + ad));
+                        p1.Add(new Vector2(padc[j - 1],
+                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                        p1.Add(new Vector2(padc[j],
+                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                        p1.Add(new Vector2(padc[j] - parameters.hook_45,
                             p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_45 + despiece -
-                            despieceOffset + num));
-                        list.Add(beam_long_rebar_add(list10, 0.0, getDrawingComponent.layers[3]));
+                            despieceOffset + ad));
+                        entities.Add(beam_long_rebar_add(p1, 0.0, getDrawingComponent.layers[3]));
                         // Same alternation of heights as for the left-end bar.
-                        num = ((!(num == 0.0)) ? 0.0 : parameters.beam_Adicional_rebar_offset);
+                        ad = ((!(ad == 0.0)) ? 0.0 : parameters.beam_Adicional_rebar_offset);
                         if (despiece != 0.0)
                         {
-                            double num13 = Math.Abs(Math.Round(list10[2].X - list10[1].X, 2));
-                            list.Add(getDrawingComponent.ShowText((list10[1] + list10[2]) / 2.0 -
+                            double longi = Math.Abs(Math.Round(p1[2].X - p1[1].X, 2));
+                            entities.Add(getDrawingComponent.ShowText((p1[1] + p1[2]) / 2.0 -
                                 new Vector2(0.0, parameters.offset_beam_name),
-                                adic[j / 2] + "(L=" + num13 + ")", parameters.beam_text_1_height));
+                                adic[j / 2] + "(L=" + longi + ")", parameters.beam_text_1_height));
                         }
                     }
 
@@ -516,31 +516,31 @@ namespace TalmeVel
                     // face and a 45° hook at padc's last entry.
                     if (padc[padc.Count - 1] != 0.0)
                     {
-                        List<Vector2> list12 = new List<Vector2>();
-                        list12.Add(p[p.Count - 1] + new Vector2(
+                        List<Vector2> pf = new List<Vector2>();
+                        pf.Add(p[p.Count - 1] + new Vector2(
                             Col_width.Last() / 2.0 - cover * 2.0, 0.0 - OffetBeamCol + cover * 2.0 - beam.V[0] +
-                            parameters.hook_90 + despiece - despieceOffset + num));
-                        list12.Add(p[p.Count - 1] + new Vector2(
+                            parameters.hook_90 + despiece - despieceOffset + ad));
+                        pf.Add(p[p.Count - 1] + new Vector2(
                             Col_width.Last() / 2.0 - cover * 2.0, 0.0 - OffetBeamCol + cover * 2.0 - beam.V[0] +
-                            despiece - despieceOffset + num));
-                        list12.Add(new Vector2(padc[padc.Count - 1],
-                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + num));
-                        list12.Add(new Vector2(padc[padc.Count - 1] + parameters.hook_45,
+                            despiece - despieceOffset + ad));
+                        pf.Add(new Vector2(padc[padc.Count - 1],
+                            p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + despiece - despieceOffset + ad));
+                        pf.Add(new Vector2(padc[padc.Count - 1] + parameters.hook_45,
                             p[0].Y - OffetBeamCol + cover * 2.0 - beam.V[0] + parameters.hook_45 + despiece -
-                            despieceOffset + num));
-                        list.Add(beam_long_rebar_add(list12, 0.0, getDrawingComponent.layers[3]));
+                            despieceOffset + ad));
+                        entities.Add(beam_long_rebar_add(pf, 0.0, getDrawingComponent.layers[3]));
                         if (despiece != 0.0)
                         {
-                            list.Add(getDrawingComponent.NormalText((list12[0] + list12[1]) / 2.0 +
+                            entities.Add(getDrawingComponent.NormalText((pf[0] + pf[1]) / 2.0 +
                                 new Vector2(0.0 - parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                                 parameters.beam_text_2_height));
                             if (adic[adic.Count - 1] != "")
                             {
-                                double num14 = Math.Abs(Math.Round(list12[2].X - list12[1].X, 2));
-                                list.Add(getDrawingComponent.ShowText(
-                                    (list12[1] + list12[2]) / 2.0 +
+                                double longi = Math.Abs(Math.Round(pf[2].X - pf[1].X, 2));
+                                entities.Add(getDrawingComponent.ShowText(
+                                    (pf[1] + pf[2]) / 2.0 +
                                     new Vector2(0.0, 0.0 - parameters.offset_beam_name),
-                                    adic[adic.Count - 1] + "(L=" + num14 + ")", parameters.beam_text_1_height));
+                                    adic[adic.Count - 1] + "(L=" + longi + ")", parameters.beam_text_1_height));
                             }
                         }
                     }
@@ -553,39 +553,39 @@ namespace TalmeVel
             // Continuous bar, one cover from the column faces. The additional bars sit at 2 *
             // cover, above it. Points run from the right hook tip down, across to the left, then
             // up to the left hook tip.
-            list3.Add(p[p.Count - 1] + new Vector2(Col_width.Last() / 2.0 - cover * 1.5, 0.0 - OffetBeamCol + cover -
+            p0.Add(p[p.Count - 1] + new Vector2(Col_width.Last() / 2.0 - cover * 1.5, 0.0 - OffetBeamCol + cover -
                 beam.V[0] + parameters.hook_90 + despiece - despieceOffset));
-            list3.Add(p[p.Count - 1] + new Vector2(Col_width.Last() / 2.0 - cover * 1.5, 0.0 - OffetBeamCol + cover -
+            p0.Add(p[p.Count - 1] + new Vector2(Col_width.Last() / 2.0 - cover * 1.5, 0.0 - OffetBeamCol + cover -
                 beam.V[0] + despiece - despieceOffset));
-            list3.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover, 0.0 - OffetBeamCol + cover - beam.V[0] +
+            p0.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover, 0.0 - OffetBeamCol + cover - beam.V[0] +
                 despiece - despieceOffset));
-            list3.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover, 0.0 - OffetBeamCol + cover - beam.V[0] +
+            p0.Add(p[0] + new Vector2(0.0 - Col_width[0] / 2.0 + cover, 0.0 - OffetBeamCol + cover - beam.V[0] +
                 parameters.hook_90 + despiece - despieceOffset));
             // The continuous bar goes on a different layer from the additional bars.
-            list.Add(beam_long_rebar_add(list3, 0.0, getDrawingComponent.layers[2]));
+            entities.Add(beam_long_rebar_add(p0, 0.0, getDrawingComponent.layers[2]));
             if (barrascorridasbot != "")
             {
                 // Length between the two corners, rounded to 2 decimals.
-                double num15 = Math.Abs(Math.Round(list3[2].X - list3[1].X, 2));
-                list.Add(getDrawingComponent.NormalText((list3[1] + list3[2]) / 2.0 +
+                double longi = Math.Abs(Math.Round(p0[2].X - p0[1].X, 2));
+                entities.Add(getDrawingComponent.NormalText((p0[1] + p0[2]) / 2.0 +
                     new Vector2(0.0, parameters.offset_beam_name),
-                    barrascorridasbot + "(L = " + num15 + ")", parameters.beam_text_1_height));
+                    barrascorridasbot + "(L = " + longi + ")", parameters.beam_text_1_height));
             }
 
             if (despiece != 0.0)
             {
-                list.Add(getDrawingComponent.NormalText((list3[2] + list3[3]) / 2.0 +
+                entities.Add(getDrawingComponent.NormalText((p0[2] + p0[3]) / 2.0 +
                     new Vector2(parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                     parameters.beam_text_2_height));
-                list.Add(getDrawingComponent.NormalText((list3[0] + list3[1]) / 2.0 +
+                entities.Add(getDrawingComponent.NormalText((p0[0] + p0[1]) / 2.0 +
                     new Vector2(0.0 - parameters.offset_hook_text, 0.0), "(" + parameters.hook_90 + ")",
                     parameters.beam_text_2_height));
             }
 
             // Advances the shared schedule offset so the next bar group is laid out further down.
             despieceOffset += offSetDespiece;
-            list.AddRange(list2);
-            return list;
+            entities.AddRange(texto);
+            return entities;
         }
     }
 }
