@@ -453,61 +453,61 @@ namespace TalmeVel
                 // drawn.
                 i = j - 1;
             }
-                if (beam.ejex[p.Count - 1] != "" || beam.ejey[p.Count - 1] != "") doc.AddEntity(getDrawingComponent.CreateGrid(new Vector2(p[p.Count - 1].X, p[p.Count - 1].Y + parameters.beam_grid_offset_beam), parameters.beam_grid_length_beam, 0, beam.ejex[p.Count - 1], beam.ejey[p.Count - 1], parameters.beam_text_1_height));
-                if (beam.muro1[p.Count - 1] == -1)
+            if (beam.ejex[p.Count - 1] != "" || beam.ejey[p.Count - 1] != "") doc.AddEntity(getDrawingComponent.CreateGrid(new Vector2(p[p.Count - 1].X, p[p.Count - 1].Y + parameters.beam_grid_offset_beam), parameters.beam_grid_length_beam, 0, beam.ejex[p.Count - 1], beam.ejey[p.Count - 1], parameters.beam_text_1_height));
+            if (beam.muro1[p.Count - 1] == -1)
+            {
+                if (izqtorsion == Vector2.Zero)
                 {
-                    if (izqtorsion == Vector2.Zero)
-                    {
-                        izqtorsion = p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2;
-                        if (beam.C1[p.Count - 1] + beam.murof1[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(izqtorsion + new Vector2(0, -OffetBeamCol), izqtorsion, getDrawingComponent.layers[17]));
-                    }
-                    else
-                    {
-                        doc.AddEntity(getDrawingComponent.CreateEdges(izqtorsion, p[p.Count - 1] - new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2, getDrawingComponent.layers[17]));
-                        doc.AddEntity(getDrawingComponent.ShowText((p[p.Count - 2] + p[p.Count - 1]) / 2 + new Vector2(0, -parameters.beam_text_1_height * 2), beam.pier1[p.Count - 2], parameters.beam_text_1_height));
-                        izqtorsion = p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2;
-                        if (beam.C1[p.Count - 1] + beam.murof1[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(izqtorsion + new Vector2(0, -OffetBeamCol), izqtorsion, getDrawingComponent.layers[17]));
-                        if (beam.muro1[p.Count - 1] == -1) izqtorsion = Vector2.Zero;
-                    }
+                    izqtorsion = p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2;
+                    if (beam.C1[p.Count - 1] + beam.murof1[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(izqtorsion + new Vector2(0, -OffetBeamCol), izqtorsion, getDrawingComponent.layers[17]));
                 }
-                if (beam.muro2[p.Count - 1] == -1)
+                else
                 {
-                    if (drchtorsion == Vector2.Zero)
-                    {
-                        // The last point starts no span, so its bottom supports use V[p.Count -
-                        // 2], the depth of the final span. This needs at least two points.
-                        drchtorsion = p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2;
-                        if (beam.C2[p.Count - 1] + beam.murof2[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(drchtorsion + new Vector2(0, OffetBeamCol), drchtorsion, getDrawingComponent.layers[17]));
-                    }
-                    else
-                    {
-                        doc.AddEntity(getDrawingComponent.CreateEdges(drchtorsion, p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) - new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2));
-                        doc.AddEntity(getDrawingComponent.ShowText((p[p.Count - 2] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2])) / 2 + new Vector2(0, parameters.beam_text_1_height * 2), beam.pier2[p.Count - 2], parameters.beam_text_1_height));
-                        drchtorsion = p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2;
-                        if (beam.C2[p.Count - 1] + beam.murof2[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(drchtorsion + new Vector2(0, OffetBeamCol), drchtorsion, getDrawingComponent.layers[17]));
-                        if (beam.muro2[p.Count - 1] == -1) drchtorsion = Vector2.Zero;
-                    }
+                    doc.AddEntity(getDrawingComponent.CreateEdges(izqtorsion, p[p.Count - 1] - new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2, getDrawingComponent.layers[17]));
+                    doc.AddEntity(getDrawingComponent.ShowText((p[p.Count - 2] + p[p.Count - 1]) / 2 + new Vector2(0, -parameters.beam_text_1_height * 2), beam.pier1[p.Count - 2], parameters.beam_text_1_height));
+                    izqtorsion = p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]), 0) / 2;
+                    if (beam.C1[p.Count - 1] + beam.murof1[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(izqtorsion + new Vector2(0, -OffetBeamCol), izqtorsion, getDrawingComponent.layers[17]));
+                    if (beam.muro1[p.Count - 1] == -1) izqtorsion = Vector2.Zero;
                 }
-                if (beam.murof1[p.Count - 1] != 0 && beam.C1[p.Count - 1] == 0)
+            }
+            if (beam.muro2[p.Count - 1] == -1)
+            {
+                if (drchtorsion == Vector2.Zero)
                 {
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, -OffetBeamCol), p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, 0), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.CreateEdges(p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, 0), p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, 0), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, 0), p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, -OffetBeamCol), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.ShowText(p[p.Count - 1] + new Vector2(0, -parameters.beam_text_1_height * 2), beam.pierf1[p.Count - 1], parameters.beam_text_1_height));
+                    // The last point starts no span, so its bottom supports use V[p.Count -
+                    // 2], the depth of the final span. This needs at least two points.
+                    drchtorsion = p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2;
+                    if (beam.C2[p.Count - 1] + beam.murof2[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(drchtorsion + new Vector2(0, OffetBeamCol), drchtorsion, getDrawingComponent.layers[17]));
                 }
-                if (beam.murof2[p.Count - 1] != 0 && beam.C2[p.Count - 1] == 0)
+                else
                 {
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.CreateEdges(p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
-                    doc.AddEntity(getDrawingComponent.ShowText(p[p.Count - 1] + new Vector2(0, parameters.beam_text_1_height * 2 - OffetBeamCol * 2 - beam.V[p.Count - 2]), beam.pierf2[p.Count - 1], parameters.beam_text_1_height));
+                    doc.AddEntity(getDrawingComponent.CreateEdges(drchtorsion, p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) - new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2));
+                    doc.AddEntity(getDrawingComponent.ShowText((p[p.Count - 2] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2])) / 2 + new Vector2(0, parameters.beam_text_1_height * 2), beam.pier2[p.Count - 2], parameters.beam_text_1_height));
+                    drchtorsion = p[p.Count - 1] + new Vector2(0, -OffetBeamCol * 2 - beam.V[p.Count - 2]) + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]), 0) / 2;
+                    if (beam.C2[p.Count - 1] + beam.murof2[p.Count - 1] == 0) doc.AddEntity(getDrawingComponent.CreateLine(drchtorsion + new Vector2(0, OffetBeamCol), drchtorsion, getDrawingComponent.layers[17]));
+                    if (beam.muro2[p.Count - 1] == -1) drchtorsion = Vector2.Zero;
                 }
-                // With supports both above and below the last point, a line joins their
-                // half-widths at the beam top.
-                if (Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]) != 0 && Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]) != 0)
-                {
-                    doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]) / 2, -OffetBeamCol), p[p.Count - 1] + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]) / 2, -OffetBeamCol), getDrawingComponent.layers[17]));
-                }
+            }
+            if (beam.murof1[p.Count - 1] != 0 && beam.C1[p.Count - 1] == 0)
+            {
+                doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, -OffetBeamCol), p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, 0), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.CreateEdges(p[p.Count - 1] + new Vector2(-beam.murof1[p.Count - 1] / 2, 0), p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, 0), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, 0), p[p.Count - 1] + new Vector2(beam.murof1[p.Count - 1] / 2, -OffetBeamCol), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.ShowText(p[p.Count - 1] + new Vector2(0, -parameters.beam_text_1_height * 2), beam.pierf1[p.Count - 1], parameters.beam_text_1_height));
+            }
+            if (beam.murof2[p.Count - 1] != 0 && beam.C2[p.Count - 1] == 0)
+            {
+                doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.CreateEdges(p[p.Count - 1] + new Vector2(-beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol - beam.V[p.Count - 2]), p[p.Count - 1] + new Vector2(beam.murof2[p.Count - 1] / 2, -OffetBeamCol * 2 - beam.V[p.Count - 2]), getDrawingComponent.layers[17]));
+                doc.AddEntity(getDrawingComponent.ShowText(p[p.Count - 1] + new Vector2(0, parameters.beam_text_1_height * 2 - OffetBeamCol * 2 - beam.V[p.Count - 2]), beam.pierf2[p.Count - 1], parameters.beam_text_1_height));
+            }
+            // With supports both above and below the last point, a line joins their
+            // half-widths at the beam top.
+            if (Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]) != 0 && Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]) != 0)
+            {
+                doc.AddEntity(getDrawingComponent.CreateLine(p[p.Count - 1] + new Vector2(Math.Max(beam.C1[p.Count - 1], beam.murof1[p.Count - 1]) / 2, -OffetBeamCol), p[p.Count - 1] + new Vector2(Math.Max(beam.C2[p.Count - 1], beam.murof2[p.Count - 1]) / 2, -OffetBeamCol), getDrawingComponent.layers[17]));
+            }
             //DESPIECE DE ARMADO DE TORSIÓN
             if (p1torsion.Count > p2torsion.Count)
             {
