@@ -38,11 +38,14 @@ public static class Sample
     /// The Data that the v17 start form (or the 2016 one) reads from a fresh copy of the sample:
     /// new instance, program dialog cancelled, the model opened, the design run, the v17 form's
     /// shear-wall prompt answered OK, the model left open. The working directory is left in the copy's
-    /// folder, which then holds sample/SAMPLE.EDXF and Unity/Model.EDXF.
+    /// folder, which then holds sample/SAMPLE.EDXF and Unity/Model.EDXF. edit, when given, rewrites
+    /// the copied model's text first.
     /// </summary>
-    public static Data Read(bool v2016 = false)
+    public static Data Read(bool v2016 = false, Func<string, string> edit = null)
     {
         string model = Copy();
+        if (edit != null)
+            File.WriteAllText(model, edit(File.ReadAllText(model)));
         Form form = v2016 ? (Form)new Open_ETABS2016() : new Open_ETABS();
         Answering(() => Click(form, "pictureBox1"), v2016
             ? new[] { "Cancel", model, "Yes", "OK", "No" }

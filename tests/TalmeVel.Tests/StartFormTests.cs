@@ -125,20 +125,16 @@ public class StartFormTests
     {
         // B2 of story 1 (frame 14, after B1 in its span) needs more top steel all along; B3 (15)
         // has no design results; the machine writes 0,17 for 0.17.
-        string model = Sample.Copy();
-        string text = Regex.Replace(File.ReadAllText(model), "(\"14\": {[^\n]*?\"TopArea\": )\\[[^\\]]*\\]", "$1[0.00192, 0.00192, 0.00192]");
-        File.WriteAllText(model, Regex.Replace(text, "\n *\"15\": {\"Location\".*", ""));
         CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
-        Form form = StartForm(v2016);
+        Data data;
         try
         {
-            Sample.Answering(() => Sample.Click(form, "pictureBox1"), v2016
-                ? new[] { "Cancel", model, "Yes", "OK", "No" }
-                : new[] { "Cancel", model, "Yes", "OK", "OK", "No" });
+            data = Sample.Read(v2016, text => Regex.Replace(
+                Regex.Replace(text, "(\"14\": {[^\n]*?\"TopArea\": )\\[[^\\]]*\\]", "$1[0.00192, 0.00192, 0.00192]"),
+                "\n *\"15\": {\"Location\".*", ""));
         }
         finally { CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = culture; }
-        Data data = DataOf(form);
 
         Assert.Equal(0.00192, data.planosdata.beamsconcreteelements[1].beam[0].acerocorridotop[1]);
         Assert.Equal(13, data.Beam_Rebar.FrameName.Count);
@@ -151,12 +147,8 @@ public class StartFormTests
     public void BeamsAreJoinedIntoSpansPerStoryWithTheirSupportsAndWalls()
     {
         // B1 and B2 of story 2 in a Curves group, B7 of story 2 in the NoDraw group.
-        string model = Sample.Copy();
-        File.WriteAllText(model, File.ReadAllText(model).Replace("{\"Name\": \"NoDraw\", \"Areas\": [\"F1\"]}",
-            "{\"Name\": \"NoDraw\", \"Frames\": [\"26\"], \"Areas\": [\"F1\"]}, {\"Name\": \"Curves1\", \"Frames\": [\"20\", \"21\"]}"));
-        Open_ETABS form = new Open_ETABS();
-        Sample.Answering(() => Sample.Click(form, "pictureBox1"), "Cancel", model, "Yes", "OK", "OK", "No");
-        Planosdata plans = form.data.planosdata;
+        Planosdata plans = Sample.Read(edit: text => text.Replace("{\"Name\": \"NoDraw\", \"Areas\": [\"F1\"]}",
+            "{\"Name\": \"NoDraw\", \"Frames\": [\"26\"], \"Areas\": [\"F1\"]}, {\"Name\": \"Curves1\", \"Frames\": [\"20\", \"21\"]}")).planosdata;
 
         Assert.Equal(new[] { "beam1", "B3-B4", "B5", "B6" }, plans.beamsconcreteelements[0].names);
         Assert.Equal(new[] { "B1-B2", "B3-B4", "B5", "B6", "B7" }, plans.beamsconcreteelements[1].names);
