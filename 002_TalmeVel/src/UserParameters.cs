@@ -83,10 +83,10 @@ namespace TalmeVel
         public List<double> barradiam = new List<double>(); //lista de varillas
         public string tiebeamname = "#3";//lista de estribos
         /// <summary>
-        /// 0.71 matches the circle area of tiebeamdiam, π·0.00953²/4 ≈ 0.0000713, read in cm²
-        /// (0.713).
+        /// The #3 tie area in m², as barraarea holds the model's bar areas; the required shear
+        /// steel it is divided by is in m² per metre.
         /// </summary>
-        public double tiebeamarea = 0.71;//lista de estribos
+        public double tiebeamarea = 0.000071;//lista de estribos
         public double tiebeamdiam = 0.00953;
         /// <summary>
         /// The torsion bar name, diameter and area are separate fields; changing the name does not

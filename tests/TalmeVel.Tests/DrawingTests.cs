@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using netDxf;
 using TalmeVel;
@@ -67,7 +68,11 @@ public class DrawingTests
     }
 
     /// <summary>The DIMENSION entities in the named block of a DXF file's lines.</summary>
-    static int DimensionsIn(string[] lines, string block)
+    static int DimensionsIn(string[] lines, string block) => CountIn(lines, block, "0", value => value == "DIMENSION");
+
+    /// <summary>The group code and value pairs in the named block of a DXF file's lines whose code
+    /// is the one given and whose value passes.</summary>
+    static int CountIn(string[] lines, string block, string code, Func<string, bool> passes)
     {
         string current = null;
         int count = 0;
@@ -76,13 +81,34 @@ public class DrawingTests
             if (lines[i].Trim() == "2" && current == "")
                 current = lines[i + 1];
             else if (lines[i].Trim() == "0")
-            {
                 current = lines[i + 1] == "BLOCK" ? "" : lines[i + 1] == "ENDBLK" ? null : current;
-                if (lines[i + 1] == "DIMENSION" && current == block)
-                    count++;
-            }
+            if (lines[i].Trim() == code && current == block && passes(lines[i + 1]))
+                count++;
         }
         return count;
+    }
+
+    [Fact]
+    public void TheBeamTiesFollowTheRequiredShearSteel()
+    {
+        // B1 of story 1 (frame 13) needing 30 cm² of shear steel per metre all along takes its
+        // two #3 legs closer than its depth's limits, so its frame elevation holds more ties than
+        // the sample's.
+        int[] ties = new Func<string, string>[] { null, text => Regex.Replace(text,
+            "(\"13\": {[^\n]*?\"VMajorArea\": )\\[[^\\]]*\\]", "$1[0.003, 0.003, 0.003, 0.003]") }.Select(edit =>
+        {
+            Data data = Sample.Read(edit: edit);
+            foreach (string template in new[] { "Style.dxf", "detalle columna.dxf" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, template), template);
+            UserParameters parameters = new UserParameters();
+            parameters.barraname.AddRange(data.rebardata.MyName);
+            parameters.barraarea.AddRange(data.rebardata.Areas);
+            parameters.barradiam.AddRange(data.rebardata.Diameters);
+            string dxf = Path.GetFullPath("plans.dxf");
+            Sample.Answering(() => new CreateDrawing().Data(parameters, data), dxf);
+            return CountIn(File.ReadAllLines(dxf, Encoding.GetEncoding(1252)), "B1-B2-Story1", "8", layer => layer.StartsWith("Beam tie"));
+        }).ToArray();
+        Assert.True(ties[1] > ties[0], string.Join(" then ", ties));
     }
 
     [Fact]
