@@ -143,8 +143,8 @@ namespace TalmeVel
                 {
                     StreamReader F = new StreamReader("parametros.json");
                     String objeto = F.ReadToEnd();
-                    parameters = Newtonsoft.Json.JsonConvert.DeserializeObject<UserParameters>(objeto);
                     F.Close();
+                    parameters = Newtonsoft.Json.JsonConvert.DeserializeObject<UserParameters>(objeto);
                     first_tie_beam.Value = (decimal)parameters.first_tie_beam;
                     space_betweenn_story.Value = (decimal)parameters.space_betweenn_story;
                     x_position_labels.Value = (decimal)parameters.x_position_labels;
@@ -206,7 +206,7 @@ namespace TalmeVel
                 {
                     restore = true;
                     File.Delete("parametros.json");
-                    this.Close();
+                    this.Load += (s, e) => this.Close();
 
 
                 }

@@ -32,6 +32,11 @@ public class OptionsTests
         File.WriteAllText("parametros.json", new JavaScriptSerializer().Serialize(new UserParameters { first_tie_beam = 0.2 }));
         Sample.Answering(() => Sample.Click(new Open_ETABS(), "panel1"), "Cancel");
         Assert.Equal(0.2, Saved().first_tie_beam);
+
+        // A file that cannot be read is deleted, and the panel opens Options again on its defaults.
+        File.WriteAllText("parametros.json", "{\"first_tie_beam\": 0.1, \"longRebar\": ");
+        Assert.Equal(new[] { Offline, "Options" }, Sample.Answering(() => Sample.Click(new Open_ETABS(), "panel1"), "OK", "Cancel"));
+        Assert.Equal(0.05, Saved().first_tie_beam);
     }
 
     [Fact]
