@@ -144,6 +144,12 @@ namespace TalmeVel
                             }
 
                             a = beam.V[i] * 2 + parameters.first_tie_beam + longSolape + murof;
+                            // A later lap inside the zone is pulled back to its start, as the
+                            // first one is, where that start still lies past the previous lap.
+                            if (startPoint.X < p[i].X + a && p[i].X - (beam.V[i - 1] * 2 + parameters.first_tie_beam + murof) > points1[0].X + longSolape)
+                            {
+                                startPoint = new Vector2(p[i].X - (beam.V[i - 1] * 2 + parameters.first_tie_beam + murof), startPoint.Y);
+                            }
                         }
 
                         // startpos moves to the last support left of the current piece end, so the

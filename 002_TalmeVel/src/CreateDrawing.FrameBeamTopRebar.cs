@@ -128,6 +128,10 @@ namespace TalmeVel
                                     break;
                             }
                             dcol = (beam.V[ptr]) * 2 + parameters.first_tie_beam + largosolape + padw;
+                            // A later splice inside the zone is pulled back to its start, as the
+                            // first one is, where that start still lies past the previous splice.
+                            if (pStart.X < p[ptr].X + dcol && p[ptr].X - (beam.V[ptr - 1] * 2 + parameters.first_tie_beam + padw) > pastemp[0].X + largosolape)
+                                pStart = new Vector2(p[ptr].X - (beam.V[ptr - 1] * 2 + parameters.first_tie_beam + padw), pStart.Y);
 
                         }
 

@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using netDxf;
+using netDxf.Entities;
 using TalmeVel;
 using Xunit;
 
@@ -133,6 +134,31 @@ public class DrawingTests
         Assert.Equal(new[] { 10, 10, 17 }, drawing.TripleLine(new Vector2(0.3, 0), new Vector2(4.8, -0.5), 0.1, 0.15, 0.1, 0.05, 0.04, true, true, true, false));
         drawing.Long0B = drawing.Long0T = 1.05;
         Assert.Equal(new[] { 0, 0, 15 }, drawing.TripleLine(new Vector2(0, 0), new Vector2(1.5, -0.5), 0.1, 0.1, 0.1, 0.05, 0.04, true, true, true, false));
+    }
+
+    [Fact]
+    public void TopBarLapsStayOutOfTheZonesAroundTheSupports()
+    {
+        // Two 5 m spans on supports 0.6, 0.4 and 0.6 wide under a 0.5 m deep beam, in 3.6 m stock
+        // bars lapped 0.5: the zones run 1.05 + half the support before each one and 1.55 + half
+        // after it. The second and third bars, which would end at 6.16 and 9.26, inside the zones
+        // from 3.75 and 8.65, end at those starts, as the first bar ends out of them.
+        beamelevation beam = new beamelevation();
+        beam.C1.AddRange(new[] { 0.6, 0.4, 0.6 });
+        beam.C2.AddRange(beam.C1);
+        beam.V.AddRange(new[] { 0.5, 0.5, 0.5 });
+        beam.murof1.AddRange(new double[3]);
+        beam.murof2.AddRange(new double[3]);
+        beam.wf.AddRange(new double[3]);
+        beam.namef.AddRange(new[] { "", "", "" });
+        List<Vector2> supports = new List<Vector2> { new Vector2(0, 0), new Vector2(5, 0), new Vector2(10, 0) };
+        CreateDrawing drawing = Drawing();
+        drawing.parameters.longRebar = 3.6;
+        // The frame elevation's bars and the beam detail's.
+        IEnumerable<LwPolyline> frame = drawing.DrawBeanTopCRebar_porticos(supports, beam.C1, 0, beam, 0.04, 0, new List<double> { 0, 0 }, 0, "", new List<string>(), new List<double>()).OfType<LwPolyline>();
+        drawing.DrawBeanTopCRebar(supports, 0, beam, 0.04, 0, new List<double> { 0, 0 }, 0, "", new List<string>(), new List<double>());
+        foreach (IEnumerable<LwPolyline> bars in new[] { frame, ((DxfDocument)typeof(CreateDrawing).GetField("doc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(drawing)).LwPolylines })
+            Assert.Equal(new[] { 3.06, 3.75, 6.85, 8.65, 10.26 }, bars.Select(bar => Math.Round(bar.Vertexes.Max(v => v.Position.X), 2)));
     }
 
     [Fact]
