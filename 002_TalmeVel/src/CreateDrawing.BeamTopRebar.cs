@@ -98,9 +98,9 @@ namespace TalmeVel
 
                 this.doc.AddEntity(beam_long_rebar_add(points1, 0, getDrawingComponent.layers[4]));
 
-                // Full stock pieces are added while more than one stock length, less a hook,
-                // remains to the end point. The last piece is drawn after the loop with the end
-                // hook.
+                // Stock pieces, full unless a lap is pulled back out of a support's zone, are added
+                // while more than one stock length, less a hook, remains to the end point. The last
+                // piece is drawn after the loop with the end hook.
                 while (startPoint.X < endPoint.X - longRebar + parameters.hook_90)
                 {
                     points1.Clear();
